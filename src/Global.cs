@@ -1,0 +1,20 @@
+using UnityEngine;
+
+public class Global : MonoBehaviour 
+{
+    private MainPageController gMainPageController;
+
+	void Start ()
+    {
+        gMainPageController = MainPageController.Instance();
+    }
+
+    void Update()
+    {
+        if (Input.GetKey(KeyCode.Escape))
+        {
+            Debug.Log("返回点击！");
+            gMainPageController.OnBackKeyDown();
+        }
+    }
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class OnStoreClicked : MonoBehaviour
+{
+    void OnClick()
+    {
+        Application.LoadLevel("Store");
+    }
+
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Forwards an NGUI click to Scene6 dispatcher button 1.
+/// </summary>
+public class Scene6CoinButton1Clicked : MonoBehaviour {
+
+	private Scene6Dispatcher gInstance;
+	
+	private void OnClick()
+	{
+		gInstance = Scene6Dispatcher.Instance ();
+		
+		gInstance.OnButtonClicked1 ();
+	}
+
+
+}

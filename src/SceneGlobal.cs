@@ -1,0 +1,62 @@
+using System;
+using System.Collections;
+using UnityEngine;
+
+public class SceneGlobal
+{
+    // 当前关卡
+    public static SceneEntity CurScene = null;
+    // 关卡数据
+    private static ArrayList SceneList;
+
+    
+    //关卡都数量
+    public static int sceneNum = 12;
+
+    //获取所有分数存储列表
+    public static ArrayList GetAllScenes()
+    {
+        if (SceneList == null)
+        {
+            SceneList = new ArrayList();
+            for (int i = 1; i <= sceneNum; i++)
+            {
+                SceneList.Add(new SceneList(i));
+            }
+        }
+        return SceneList;
+    }
+
+
+    /// <summary>
+    /// 通过id找到指定的scene
+    /// 自动读取最新的数据库
+    /// </summary>
+    /// <param name="index"></param>
+    /// <returns></returns>
+    public static SceneEntity GetSceneByIndex(int index)
+    {
+        SceneEntity _sceneEntity = null;
+        ArrayList _sceneList = GetAllScenes();
+        if (_sceneList != null)
+        {
+            _sceneEntity = (SceneEntity)_sceneList[index];
+        }
+        _sceneEntity.Name = DbData.GetDbSceneName(index + 1);
+        _sceneEntity.GoalScore = DbData.GetDbOwnScore(index + 1);
+        _sceneEntity.Type = DbData.GetDbType(index + 1);
+        _sceneEntity.HighGrade = DbData.GetDbHighGrade(index + 1);
+        _sceneEntity.OwnScore = DbData.GetDbOwnScore(index + 1);
+        _sceneEntity.HighScore = DbData.GetDbHighScore(index + 1);
+        return _sceneEntity;
+    }
+
+    //进入游戏之前的自动加载
+    public static void DataPreload()
+    {
+        foreach (SceneEntity entity in GetAllScenes())
+        {
+            entity.Type = StoreLogic.FindSceneState(entity.Name);
+        }
+    }
+}

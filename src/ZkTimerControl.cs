@@ -1,0 +1,70 @@
+using UnityEngine;
+using System.Collections;
+
+/// <summary>
+/// Counts down from 25 s in 0.1 s steps and, at zero, stops ball creation and starts game over.
+/// </summary>
+public class ZkTimerControl : MonoBehaviour {
+	
+	public GameObject timeText;
+	
+	public bool isTimerOver;
+	public static bool timeStart;
+	public static float timeText1=25;
+	private float time1;
+	
+	ZkLv1GameControl gZkgc;
+	
+	// Use this for initialization
+	void Start () {
+		time1=Time.time;
+		
+		gZkgc=ZkLv1GameControl.Instance();
+
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		// The label stops updating once the timer is over, so the last shown value stays on
+		// screen.
+		if(!isTimerOver)
+		{
+			Time1Sub();
+			timeText.GetComponent<TextMesh>().text=timeText1.ToString("0.0");
+		}
+		
+		if(timeText1<=0)
+		{
+			isTimerOver=true;
+		}
+		
+		// Starts a coroutine every frame; it does nothing until isTimerOver is true, after which
+		// each frame starts another gameOver run.
+		StartCoroutine(TimeOver());
+	}
+	
+
+	
+	IEnumerator TimeOver(){
+
+
+		if(isTimerOver)
+		{
+			ZkCreateBall.isCreateBall=false;
+			ZkScoreControl.isGameOver=true;
+			yield return new WaitForSeconds(0.5f);
+			//显示分数
+			StartCoroutine(gZkgc.gameOver());
+			
+		}
+	}
+	
+	void Time1Sub(){
+		// Takes 0.1 s off at most once per frame, so a slow frame rate makes the countdown run
+		// slower than real time.
+		if (timeStart&&time1+0.1f<=Time.time) {
+			timeText1-=0.1f;
+			time1=Time.time;
+		}
+	}
+}
