@@ -43,7 +43,7 @@ public class SceneGlobal
             _sceneEntity = (SceneEntity)_sceneList[index];
         }
         _sceneEntity.Name = DbData.GetDbSceneName(index + 1);
-        _sceneEntity.GoalScore = DbData.GetDbOwnScore(index + 1);
+        _sceneEntity.GoalScore = DbData.GetDbGoalScore(index + 1);
         _sceneEntity.Type = DbData.GetDbType(index + 1);
         _sceneEntity.HighGrade = DbData.GetDbHighGrade(index + 1);
         _sceneEntity.OwnScore = DbData.GetDbOwnScore(index + 1);

@@ -19,7 +19,7 @@ public class SceneList:SceneEntity
 		
 		Index = index;
 		Name = DbData.GetDbSceneName(Index);
-		GoalScore = DbData.GetDbOwnScore(Index);
+		GoalScore = DbData.GetDbGoalScore(Index);
 		Type = DbData.GetDbType(Index);
 		HighGrade = DbData.GetDbHighGrade(Index);
 		OwnScore = DbData.GetDbOwnScore(Index);
