@@ -52,6 +52,8 @@ public class MainStateItem : MonoBehaviour
         
         gAudioManager = AudioManager.Instance;
         gMPDispatcher = MainPageController.Instance();
+        gMPDispatcher.OnStateItemClicked = OnStateItemClicked;
+        gMPDispatcher.OnStateBackButtonClicked = OnStateBack;
 
         ScrollView = GameObject.Find("ScrollView");
         if (PlayerPrefs.GetInt("returnState") > 6)
@@ -73,6 +75,18 @@ public class MainStateItem : MonoBehaviour
         StartCoroutine(ShowItem());
         Debug.Log("我得到了" + PlayerPrefs.GetInt("SNum") + "个S！");
         
+    }
+
+    void OnStateItemClicked(int index)
+    {
+        SceneGlobal.CurScene = SceneGlobal.GetSceneByIndex(index);
+        Loading.gState = SceneGlobal.CurScene.Index;
+        Application.LoadLevel("Play");
+    }
+
+    void OnStateBack()
+    {
+        Application.LoadLevel("MainMenu");
     }
 
     private bool isLoaded;
