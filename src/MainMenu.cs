@@ -130,6 +130,7 @@ public class MainMenu : MonoBehaviour
 
 	void ApplicationExit ()
 	{
+		Application.Quit ();
 	}
 
 
