@@ -39,7 +39,8 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	private bool gPlaying, gPaused;
 
 	public tk2dSpriteAnimationClip CurrentClip { get { return gClip; } }
-	public bool Playing { get { return gPlaying && !gPaused; } }
+	/// <summary>True while a clip plays, paused too, as in tk2d.</summary>
+	public bool Playing { get { return gPlaying; } }
 	public bool Paused { get { return gPaused; } }
 	public bool IsPlaying(string name) { return Playing && gClip != null && gClip.name == name; }
 
@@ -67,7 +68,7 @@ public class tk2dSpriteAnimator : MonoBehaviour
 
 	public void UpdateAnimation(float deltaTime)
 	{
-		if (!Playing) return;
+		if (!gPlaying || gPaused) return;
 		gClipTime += deltaTime;
 		if (gClip.wrapMode == tk2dSpriteAnimationClip.WrapMode.Once && gClipTime * gClip.fps >= gClip.frameCount) gPlaying = false;
 	}
