@@ -17,7 +17,7 @@ public class EventDelegate
 	public static void Remove(List<EventDelegate> list, Callback callback) { list.RemoveAll(d => d.gCallback == callback); }
 	public static void Execute(List<EventDelegate> list)
 	{
-		foreach (EventDelegate d in list.ToArray()) d.gCallback();
+		foreach (EventDelegate d in list.ToArray()) if (d.gCallback != null) d.gCallback();
 	}
 }
 
