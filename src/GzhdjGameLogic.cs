@@ -25,7 +25,8 @@ public class GzhdjGameLogic : MonoBehaviour {
 	private int score;
 
 	/// <summary>
-	/// Number of pours in a round; Daojiu spends one each, and at 0 Update calls GameOver.
+	/// Number of pours in a round; Daojiu spends one each, and when the pour after the last one
+	/// starts (below 0) Update calls GameOver.
 	/// </summary>
 	private int maxProgress = 9;
 	
@@ -87,7 +88,7 @@ public class GzhdjGameLogic : MonoBehaviour {
 	}
 	
 	void Update () {
-		if(maxProgress <= 0){
+		if(maxProgress < 0){
 			GameOver();
 		}
 		if(isPress)
