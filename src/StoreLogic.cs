@@ -105,7 +105,7 @@ public class StoreLogic : MonoBehaviour
                             DbData.SetDbType(8,"buy");
                         }
                     }//判断S打开达到5个解锁后续场景
-                    if (DbData.GetDbType(sceneIndex + 1).Equals("buy") && sceneIndex < (SceneGlobal.GetAllScenes().Count - 1))
+                    if (sceneIndex < (SceneGlobal.GetAllScenes().Count - 1) && DbData.GetDbType(sceneIndex + 1).Equals("buy"))
                     {
                         if (sceneIndex >= 6)
                         {
