@@ -88,6 +88,7 @@ public abstract class UITweener : MonoBehaviour
 	public List<EventDelegate> onFinished = new List<EventDelegate>();
 	private float gFactor;
 	private float gStartTime, gLastTime;
+	private bool gStarted;
 
 	public float tweenFactor { get { return gFactor; } }
 
@@ -114,15 +115,18 @@ public abstract class UITweener : MonoBehaviour
 		Restart();
 	}
 
-	private void Restart()
-	{
-		gLastTime = Time.realtimeSinceStartup;
-		gStartTime = gLastTime + delay;
-	}
+	/// <summary>The delay counts from the first frame, so a delay set after Begin holds.</summary>
+	private void Restart() { gStarted = false; }
 
 	void Update()
 	{
 		float now = Time.realtimeSinceStartup;
+		if (!gStarted)
+		{
+			gStarted = true;
+			gLastTime = now;
+			gStartTime = now + delay;
+		}
 		float step = now - Mathf.Max(gLastTime, gStartTime);
 		gLastTime = now;
 		if (now < gStartTime) return;
