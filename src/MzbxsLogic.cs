@@ -94,7 +94,7 @@ public class MzbxsLogic : MonoBehaviour
         if (times>0)
         {
             Invoke("StartGame", 1f);
-        }else
+        }else if (!isGameLose)
         {
             //判断最高分
             maxScore = gScene.HighScore;
