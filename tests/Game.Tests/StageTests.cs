@@ -95,4 +95,85 @@ public class StageTests : PlayTest
 		Assert.Equal(0, DbData.GetDbHighScore(1));
 		NoExceptions();
 	}
+
+	// ---- Stage 2: basketball ----
+
+	[Fact]
+	public void BasketballCountsDownThrowsScoresAndBouncesThenGrade()
+	{
+		Stage(2);
+		Make("Dispatcher").AddComponent<Scene1Dispatcher>();
+		GameObject buttons = Prefab("Buttons", "Ball1", "Ball2", "Ball3");
+		Child(buttons, "Ball1").AddComponent<Scene1BallButtonClicked>();
+		Child(buttons, "Ball2").AddComponent<Scene1Ball2ButtonClicked>();
+		Child(buttons, "Ball3").AddComponent<Scene1Ball3ButtonClicked>();
+		ZkLv1GameControl control = Make("Control").AddComponent<ZkLv1GameControl>();
+		control.gBallButton = buttons; control.gReadyGo = Prefab("ReadyGo"); control.gBackGround = Prefab("Court");
+		GameObject bounce = Prefab("Bounce"); bounce.AddComponent<Rigidbody>(); bounce.AddComponent<ZkBallMove>();
+		GameObject explosion = Prefab("Explosion");
+		ZkBallFlickRight flick = explosion.AddComponent<ZkBallFlickRight>(); flick.Ball2Prefab = bounce; flick.notGoal = new AudioClip("notGoal");
+		GameObject ball = Prefab("Ball"); ball.AddComponent<Rigidbody>(); ball.AddComponent<ZkBallGoal>().explosion = explosion; ball.AddComponent<ZkBallFlick>();
+		Make("Thrower").AddComponent<ZkCreateBall>().BallPrefab = ball;
+		GameObject basket = Make("Basket"); basket.tag = "Basket"; basket.transform.position = new Vector3(0, 1, 0);
+		ZkBasketMove move = basket.AddComponent<ZkBasketMove>(); move.goalClip = new AudioClip("goal");
+		tk2dSpriteAnimator net = move.BasketSpriteAnimator = basket.AddComponent<tk2dSpriteAnimator>();
+		net.DefaultClip.frameCount = 15;
+		GameObject timer = Make("Timer"); timer.AddComponent<ZkTimerControl>().timeText = timer; timer.AddComponent<TextMesh>();
+		GameObject score = Make("Score"); UILabel label = score.AddComponent<ZkScoreControl>().scoreText = score.AddComponent<UILabel>();
+		GameObject face = Make("Face"); face.AddComponent<ZkJokeControl>();
+		tk2dSpriteAnimator mouth = Make("mouth", face.transform).AddComponent<tk2dSpriteAnimator>();
+		Run(2.3f);
+		Assert.Equal("25.0", timer.GetComponent<TextMesh>().text);
+		Assert.NotNull(GameObject.Find("ReadyGo(Clone)"));
+		Run(0.2f);
+		Assert.Null(GameObject.Find("ReadyGo(Clone)"));
+		Assert.Equal("24.9", timer.GetComponent<TextMesh>().text);
+		Assert.NotEqual(0f, basket.transform.position.x);
+
+		GameObject clone = GameObject.Find("Buttons(Clone)");
+		GameObject[] balls = new GameObject[3];
+		for (int i = 0; i < 3; i++)
+		{
+			Child(clone, "Ball" + (i + 1)).SendMessage("OnClick");
+			balls[i] = GameObject.Find("Ball(Clone)");
+			balls[i].name = "Thrown";
+			Assert.Equal(new Vector3(2f * i - 2f, -4.45f, -6.26f), balls[i].transform.position);
+			Assert.Equal(new Vector3(0, 50, 20), balls[i].rigidbody.velocity);
+			balls[i].rigidbody.isKinematic = true;
+		}
+		// The physics engine carries the first ball up and down through the basket, then the second beside it.
+		for (int i = 0; i < 2; i++)
+			foreach (float y in new[] { 2.5f, 1f })
+			{
+				balls[i].transform.position = new Vector3(basket.transform.position.x + i, y, 0);
+				Frames(2);
+				if (i == 0 && y == 1f)
+				{
+					Assert.Equal(1, ZkScoreControl.ballScore);
+					Assert.Equal("001", label.text);
+					Assert.Equal("smile", mouth.CurrentClip.name);
+					Assert.True(net.Playing);
+					Assert.Contains("goal", Played());
+				}
+			}
+		Assert.Equal(1, ZkScoreControl.ballScore);
+		Assert.Equal("cry", mouth.CurrentClip.name);
+		Assert.True(balls[1] == null);
+		Assert.NotNull(GameObject.Find("Explosion(Clone)"));
+		GameObject off = GameObject.Find("Bounce(Clone)");
+		Assert.True(off.rigidbody.velocity.x > 0);
+		Assert.Contains("notGoal", Played());
+
+		Run(5f);
+		Assert.True(off == null);
+		while (float.Parse(timer.GetComponent<TextMesh>().text) > 0f) Host.Frame();
+		Assert.Equal("", Application.loadedLevelName);
+		Child(clone, "Ball1").SendMessage("OnClick");
+		Assert.True(GameObject.Find("Ball(Clone)") == null);
+		Run(1.6f);
+		Assert.Equal("Grade", Application.loadedLevelName);
+		Assert.Equal(1, DbData.GetDbHighScore(2));
+		Assert.True(GameGrade.isNewRecode);
+		NoExceptions();
+	}
 }
