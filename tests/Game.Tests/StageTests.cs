@@ -176,4 +176,52 @@ public class StageTests : PlayTest
 		Assert.True(GameGrade.isNewRecode);
 		NoExceptions();
 	}
+
+	// ---- Stage 6: coin throw ----
+
+	[Fact]
+	public void CoinsAreThrownByTurnsAndCountedAndANewRoundPicksATarget()
+	{
+		Make("Dispatcher").AddComponent<Scene6Dispatcher>();
+		GameObject target = Make("Target");
+		target.AddComponent<Scene6NumManage>().numLable = target.AddComponent<UILabel>();
+		target.AddComponent<TweenColor>();
+		Scene6CreateCoin thrower = Make("Thrower").AddComponent<Scene6CreateCoin>();
+		thrower.gLeftCoin = Prefab("LeftCoin"); thrower.gLeftCoin.AddComponent<Rigidbody>(); thrower.gLeftCoin.AddComponent<Scene6LeftCoinMove>();
+		thrower.gRightCoin = Prefab("RightCoin"); thrower.gRightCoin.AddComponent<Rigidbody>(); thrower.gRightCoin.AddComponent<Scene6RightCoinMove>();
+		GameObject left = Make("ImageButtonLeft"), right = Make("ImageButtonRight");
+		left.AddComponent<BoxCollider>(); left.AddComponent<Scene6CoinButton1Clicked>(); UIImageButton leftButton = left.AddComponent<UIImageButton>();
+		right.AddComponent<BoxCollider>(); right.AddComponent<Scene6CoinButton2Clicked>(); UIImageButton rightButton = right.AddComponent<UIImageButton>();
+		Host.Frame();
+		Scene6NumManage count = Scene6NumManage.Instance();
+
+		left.SendMessage("OnClick");
+		Assert.Equal(new Vector3(-4, -4, 1), GameObject.Find("LeftCoin(Clone)").transform.position);
+		Assert.Equal(1, count.CoinCount);
+		Assert.False(leftButton.isEnabled);
+		Assert.True(rightButton.isEnabled);
+		Host.Frame();
+		Assert.True(GameObject.Find("LeftCoin(Clone)").rigidbody.velocity.x > 0);
+		right.SendMessage("OnClick");
+		Assert.Equal(new Vector3(4, -4, 1), GameObject.Find("RightCoin(Clone)").transform.position);
+		Assert.Equal(2, count.CoinCount);
+		Assert.True(leftButton.isEnabled);
+		Assert.False(rightButton.isEnabled);
+		Host.Frame();
+		Assert.True(GameObject.Find("RightCoin(Clone)").rigidbody.velocity.x < 0);
+
+		HashSet<int> targets = new HashSet<int>();
+		for (int i = 0; i < 300; i++)
+		{
+			Scene6Dispatcher.Instance().OnChangeNum();
+			targets.Add(int.Parse(count.numLable.text));
+		}
+		Assert.Equal(Enumerable.Range(1, 19), targets.OrderBy(n => n));
+		Assert.Equal(0, count.CoinCount);
+		Assert.True(leftButton.isEnabled && rightButton.isEnabled);
+		Run(2f);
+		Assert.Null(GameObject.Find("LeftCoin(Clone)"));
+		Assert.Null(GameObject.Find("RightCoin(Clone)"));
+		NoExceptions();
+	}
 }
