@@ -224,4 +224,91 @@ public class StageTests : PlayTest
 		Assert.Null(GameObject.Find("RightCoin(Clone)"));
 		NoExceptions();
 	}
+
+	// ---- Stage 8: pests ----
+
+	static GameObject Pests()
+	{
+		Stage(8);
+		Make("Dc").AddComponent<ZkDc>();
+		string[] walls = { "wallTop", "wallBottom", "wallLeft", "wallRight" };
+		for (int i = 0; i < 4; i++) Make(walls[i]).transform.position = new Vector3(i < 2 ? 0 : i * 12 - 30, i < 2 ? 4 - 8 * i : 0, 0);
+		ZkPestsManage manage = Make("Pests").AddComponent<ZkPestsManage>();
+		manage.gPests = new GameObject[3];
+		for (int i = 0; i < 3; i++)
+		{
+			GameObject pest = manage.gPests[i] = Prefab("Pest" + i, "Body");
+			pest.tag = "Pest";
+			ZkPestsController c = pest.AddComponent<ZkPestsController>();
+			c.gPetstKind = (ZkPestsController.E_Petsts)i; c.fly = new AudioClip("fly"); c.roach = new AudioClip("roach");
+			Child(pest, "Body").AddComponent<tk2dSpriteAnimator>().DefaultClip.name = "pest" + i + "_move";
+		}
+		manage.gInsertPoint = Enumerable.Range(0, 5).Select(i => Make("Point" + i).transform).ToArray();
+		GameObject page = Prefab("KillPage", "Time");
+		page.AddComponent<ZkKillButton>().gTextTime = Child(page, "Time").AddComponent<UILabel>();
+		GameObject evaluate = Prefab("Evaluate", "Best", "Good", "General", "Bad");
+		ZkEvaluate e = evaluate.AddComponent<ZkEvaluate>();
+		e.gBest = Child(evaluate, "Best"); e.gGood = Child(evaluate, "Good"); e.gGeneral = Child(evaluate, "General"); e.gBad = Child(evaluate, "Bad");
+		e.best = new AudioClip("best"); e.good = new AudioClip("good"); e.general = new AudioClip("general"); e.bad = new AudioClip("bad");
+		foreach (Transform t in evaluate.transform) t.gameObject.SetActive(false);
+		ZkAticle3GameLogic logic = Make("Logic").AddComponent<ZkAticle3GameLogic>();
+		logic.gReadyGo = Prefab("ReadyGo"); logic.gEvaluate = evaluate; logic.gKillButton = page; logic.gOut = Prefab("Out");
+		return logic.gameObject;
+	}
+
+	/// <summary>Waits for a round's pests and kills them one by one, the last 1.2 s after they came; returns the shown ms.</summary>
+	static int KillRound()
+	{
+		while (GameObject.FindGameObjectsWithTag("Pest").Length == 0) Host.Frame();
+		float start = Time.time;
+		GameObject page = GameObject.Find("KillPage(Clone)");
+		for (int n = GameObject.FindGameObjectsWithTag("Pest").Length; n > 1; n--)
+		{
+			tk2dSpriteAnimator body = GameObject.FindGameObjectWithTag("Pest").GetComponentInChildren<tk2dSpriteAnimator>();
+			page.SendMessage("ZkKillButton" + (n % 3 + 1));
+			Assert.EndsWith("_dead", body.CurrentClip.name);
+			Frames(3);
+			Assert.Equal(n - 1, GameObject.FindGameObjectsWithTag("Pest").Length);
+		}
+		while (Time.time - start < 1.19f) Host.Frame();
+		int shown = int.Parse(page.GetComponentInChildren<UILabel>().text);
+		page.SendMessage("ZkKillButton1");
+		return shown;
+	}
+
+	[Fact]
+	public void SevenRoundsOfPestsAreTimedAndGradedThenTheAverageIsSaved()
+	{
+		Pests();
+		Run(2.3f);
+		Assert.NotNull(GameObject.Find("ReadyGo(Clone)"));
+		for (int round = 0; round < 7; round++)
+		{
+			Assert.InRange(KillRound(), 1180, 1230);
+			Run(0.6f);
+			GameObject badge = GameObject.Find("Evaluate(Clone)");
+			Assert.Equal(new[] { "General" }, badge.GetComponentsInChildren<Transform>().Where(t => t.gameObject != badge && t.gameObject.activeSelf).Select(t => t.name));
+			Assert.Equal(round + 1, Played().Count(c => c == "general"));
+			Assert.Equal("", Application.loadedLevelName);
+		}
+		Run(1f);
+		Assert.Equal("Grade", Application.loadedLevelName);
+		Assert.InRange(DbData.GetDbHighScore(8), 1180, 1230);
+		Assert.Equal("S", DbData.GetDbHighGrade(8));
+		NoExceptions();
+	}
+
+	[Fact]
+	public void ATapTooSoonAfterTheLastKillFailsToFailTips()
+	{
+		Pests();
+		KillRound();
+		Run(0.3f);
+		GameObject.Find("KillPage(Clone)").SendMessage("ZkKillButton2");
+		Assert.NotNull(GameObject.Find("Out(Clone)"));
+		Run(2.6f);
+		Assert.Null(GameObject.Find("Evaluate(Clone)"));
+		Assert.Equal("FailTips", Application.loadedLevelName);
+		NoExceptions();
+	}
 }
