@@ -16,7 +16,7 @@ public class StageTests : PlayTest
 
 	static GameObject Child(GameObject go, string name) { return go.transform.Find(name).gameObject; }
 
-	static SceneEntity Stage(int index) { GameGrade.isNewRecode = false; return SceneGlobal.CurScene = SceneGlobal.GetSceneByIndex(index - 1); }
+	static void Stage(int index) { GameGrade.isNewRecode = false; SceneGlobal.CurScene = SceneGlobal.GetSceneByIndex(index - 1); }
 
 	/// <summary>Names of the clips the game's AudioManager started.</summary>
 	static List<string> Played() { return AudioManager.Instance.GetComponents<AudioSource>().SelectMany(s => s.played).Select(c => c.name).ToList(); }
@@ -60,9 +60,12 @@ public class StageTests : PlayTest
 		return Time.time - start;
 	}
 
-	[Fact]
-	public void DoorsOpenSevenTimesFasterAndTheHidingDoorScoresThenGrade()
+	[Theory]
+	[InlineData(0)]
+	[InlineData(20)]
+	public void DoorsOpenSevenTimesFasterAndTheHidingDoorScoresThenGrade(int best)
 	{
+		DbData.SaveToDB(1, best, best, 0);
 		GameObject[] taps = Doors();
 		Run(2.4f);
 		Assert.NotNull(GameObject.Find("ReadyGo(Clone)"));
@@ -76,8 +79,8 @@ public class StageTests : PlayTest
 		Assert.Equal("14", GameObject.Find("UI(Clone)").GetComponentInChildren<UILabel>().text);
 		Run(1f);
 		Assert.Equal("Grade", Application.loadedLevelName);
-		Assert.Equal(14, DbData.GetDbHighScore(1));
-		Assert.True(GameGrade.isNewRecode);
+		Assert.Equal(System.Math.Max(14, best), DbData.GetDbHighScore(1));
+		Assert.Equal(best < 14, GameGrade.isNewRecode);
 		NoExceptions();
 	}
 
@@ -98,8 +101,7 @@ public class StageTests : PlayTest
 
 	// ---- Stage 2: basketball ----
 
-	[Fact]
-	public void BasketballCountsDownThrowsScoresAndBouncesThenGrade()
+	static GameObject Basketball()
 	{
 		Stage(2);
 		Make("Dispatcher").AddComponent<Scene1Dispatcher>();
@@ -116,18 +118,27 @@ public class StageTests : PlayTest
 		Make("Thrower").AddComponent<ZkCreateBall>().BallPrefab = ball;
 		GameObject basket = Make("Basket"); basket.tag = "Basket"; basket.transform.position = new Vector3(0, 1, 0);
 		ZkBasketMove move = basket.AddComponent<ZkBasketMove>(); move.goalClip = new AudioClip("goal");
-		tk2dSpriteAnimator net = move.BasketSpriteAnimator = basket.AddComponent<tk2dSpriteAnimator>();
-		net.DefaultClip.frameCount = 15;
+		(move.BasketSpriteAnimator = basket.AddComponent<tk2dSpriteAnimator>()).DefaultClip.frameCount = 15;
 		GameObject timer = Make("Timer"); timer.AddComponent<ZkTimerControl>().timeText = timer; timer.AddComponent<TextMesh>();
-		GameObject score = Make("Score"); UILabel label = score.AddComponent<ZkScoreControl>().scoreText = score.AddComponent<UILabel>();
+		GameObject score = Make("Score"); score.AddComponent<ZkScoreControl>().scoreText = score.AddComponent<UILabel>();
 		GameObject face = Make("Face"); face.AddComponent<ZkJokeControl>();
-		tk2dSpriteAnimator mouth = Make("mouth", face.transform).AddComponent<tk2dSpriteAnimator>();
+		Make("mouth", face.transform).AddComponent<tk2dSpriteAnimator>();
+		return basket;
+	}
+
+	static tk2dSpriteAnimator Mouth() { return GameObject.Find("mouth").GetComponent<tk2dSpriteAnimator>(); }
+
+	[Fact]
+	public void BasketballCountsDownThrowsScoresAndBouncesThenGrade()
+	{
+		GameObject basket = Basketball();
+		TextMesh timer = GameObject.Find("Timer").GetComponent<TextMesh>();
 		Run(2.3f);
-		Assert.Equal("25.0", timer.GetComponent<TextMesh>().text);
+		Assert.Equal("25.0", timer.text);
 		Assert.NotNull(GameObject.Find("ReadyGo(Clone)"));
 		Run(0.2f);
 		Assert.Null(GameObject.Find("ReadyGo(Clone)"));
-		Assert.Equal("24.9", timer.GetComponent<TextMesh>().text);
+		Assert.Equal("24.9", timer.text);
 		Assert.NotEqual(0f, basket.transform.position.x);
 
 		GameObject clone = GameObject.Find("Buttons(Clone)");
@@ -150,14 +161,14 @@ public class StageTests : PlayTest
 				if (i == 0 && y == 1f)
 				{
 					Assert.Equal(1, ZkScoreControl.ballScore);
-					Assert.Equal("001", label.text);
-					Assert.Equal("smile", mouth.CurrentClip.name);
-					Assert.True(net.Playing);
+					Assert.Equal("001", GameObject.Find("Score").GetComponent<UILabel>().text);
+					Assert.Equal("smile", Mouth().CurrentClip.name);
+					Assert.True(basket.GetComponent<tk2dSpriteAnimator>().Playing);
 					Assert.Contains("goal", Played());
 				}
 			}
 		Assert.Equal(1, ZkScoreControl.ballScore);
-		Assert.Equal("cry", mouth.CurrentClip.name);
+		Assert.Equal("cry", Mouth().CurrentClip.name);
 		Assert.True(balls[1] == null);
 		Assert.NotNull(GameObject.Find("Explosion(Clone)"));
 		GameObject off = GameObject.Find("Bounce(Clone)");
@@ -166,7 +177,7 @@ public class StageTests : PlayTest
 
 		Run(5f);
 		Assert.True(off == null);
-		while (float.Parse(timer.GetComponent<TextMesh>().text) > 0f) Host.Frame();
+		while (float.Parse(timer.text) > 0f) Host.Frame();
 		Assert.Equal("", Application.loadedLevelName);
 		Child(clone, "Ball1").SendMessage("OnClick");
 		Assert.True(GameObject.Find("Ball(Clone)") == null);
@@ -174,6 +185,29 @@ public class StageTests : PlayTest
 		Assert.Equal("Grade", Application.loadedLevelName);
 		Assert.Equal(1, DbData.GetDbHighScore(2));
 		Assert.True(GameGrade.isNewRecode);
+		NoExceptions();
+	}
+
+	[Theory]
+	[InlineData(-1f, -1)]
+	[InlineData(2f, 0)]
+	public void ABallBesideTheBasketBouncesToItsSideAndAFarOneFallsOn(float offset, int side)
+	{
+		GameObject basket = Basketball();
+		Run(2.5f);
+		GameObject.Find("Buttons(Clone)").transform.Find("Ball2").gameObject.SendMessage("OnClick");
+		GameObject ball = GameObject.Find("Ball(Clone)");
+		ball.rigidbody.isKinematic = true;
+		foreach (float y in new[] { 2.5f, 1f })
+		{
+			ball.transform.position = new Vector3(basket.transform.position.x + offset, y, 0);
+			Frames(2);
+		}
+		Assert.Equal(0, ZkScoreControl.ballScore);
+		Assert.Equal("cry", Mouth().CurrentClip.name);
+		GameObject off = GameObject.Find("Bounce(Clone)");
+		Assert.Equal(side == 0, ball != null);
+		Assert.Equal(side, off == null ? 0 : System.Math.Sign(off.rigidbody.velocity.x));
 		NoExceptions();
 	}
 
@@ -276,9 +310,12 @@ public class StageTests : PlayTest
 		return shown;
 	}
 
-	[Fact]
-	public void SevenRoundsOfPestsAreTimedAndGradedThenTheAverageIsSaved()
+	[Theory]
+	[InlineData(0)]
+	[InlineData(1000)]
+	public void SevenRoundsOfPestsAreTimedAndGradedThenABetterAverageIsSaved(int best)
 	{
+		DbData.SaveToDB(8, best, best, 6);
 		Pests();
 		Run(2.3f);
 		Assert.NotNull(GameObject.Find("ReadyGo(Clone)"));
@@ -293,22 +330,118 @@ public class StageTests : PlayTest
 		}
 		Run(1f);
 		Assert.Equal("Grade", Application.loadedLevelName);
-		Assert.InRange(DbData.GetDbHighScore(8), 1180, 1230);
+		Assert.InRange(DbData.GetDbHighScore(8), best > 0 ? best : 1180, best > 0 ? best : 1230);
+		Assert.Equal(best == 0, GameGrade.isNewRecode);
 		Assert.Equal("S", DbData.GetDbHighGrade(8));
 		NoExceptions();
 	}
 
-	[Fact]
-	public void ATapTooSoonAfterTheLastKillFailsToFailTips()
+	[Theory]
+	[InlineData(0.3f)]
+	[InlineData(0.6f)]
+	public void ATapWithinHalfASecondAfterTheLastKillFailsToFailTipsALaterOneIsIgnored(float after)
 	{
 		Pests();
 		KillRound();
-		Run(0.3f);
+		Run(after);
 		GameObject.Find("KillPage(Clone)").SendMessage("ZkKillButton2");
-		Assert.NotNull(GameObject.Find("Out(Clone)"));
-		Run(2.6f);
-		Assert.Null(GameObject.Find("Evaluate(Clone)"));
-		Assert.Equal("FailTips", Application.loadedLevelName);
+		bool fails = after < 0.5f;
+		Assert.Equal(fails, GameObject.Find("Out(Clone)") != null);
+		Run(0.4f);
+		Assert.Equal(!fails, GameObject.Find("Evaluate(Clone)") != null);
+		Run(2.2f);
+		Assert.Equal(fails ? "FailTips" : "", Application.loadedLevelName);
+		if (!fails) KillRound();
+		NoExceptions();
+	}
+
+	// ---- Stage 9: fish ----
+
+	static GameObject Fish()
+	{
+		Stage(9);
+		Make("Dispatcher").AddComponent<Scene4Dispatcher>();
+		GameObject control = Prefab("Control", "Score");
+		control.AddComponent<BoxCollider>(); control.AddComponent<UIButton>(); control.AddComponent<Scene4OnClick>();
+		control.AddComponent<ScoreBoardLogic>().gUILabel = Child(control, "Score").AddComponent<UILabel>();
+		GameObject fish = Prefab("Fish", "Body");
+		fish.transform.position = new Vector3(-2, 2, 0);
+		Fish f = fish.AddComponent<Fish>();
+		f.gBody = Child(fish, "Body"); f.gBody.AddComponent<tk2dSpriteAnimator>();
+		f.hit = new AudioClip("hit"); f.dead = new AudioClip("dead"); f.jump = new AudioClip("jump");
+		GameObject stone = Prefab("Stone", "StoneTop", "StoneBottom", "ScoreIncreaseBoard");
+		stone.AddComponent<RockBottom>().StantardSpeed = 2f;
+		Child(stone, "StoneTop").AddComponent<StoneTop>(); Child(stone, "StoneBottom").AddComponent<BoxCollider>();
+		Child(stone, "ScoreIncreaseBoard").AddComponent<BoxCollider>(); Child(stone, "ScoreIncreaseBoard").AddComponent<ScoreTrigger>().pass = new AudioClip("pass");
+		GameObject backgrounds = Prefab("Backgrounds", "Floor", "Stones");
+		RockScroll floor = Child(backgrounds, "Floor").AddComponent<RockScroll>(); floor.gRock = Prefab("Rock"); floor.Speed = 2f;
+		Child(backgrounds, "Stones").AddComponent<StoneScroll>().gStone = stone;
+		Child(backgrounds, "Stones").transform.localPosition = new Vector3(6, 0, 0);
+		Scene4Logic logic = Make("Logic").AddComponent<Scene4Logic>();
+		logic.gReadyGo = Prefab("ReadyGo"); logic.gUIRoot = control; logic.gFish = fish; logic.gBackgrounds = backgrounds;
+		logic.gBgAmin = Make("Sea").AddComponent<tk2dSpriteAnimator>();
+		logic.gBgAmin.DefaultClip.wrapMode = tk2dSpriteAnimationClip.WrapMode.Loop;
+		Run(2.9f);
+		Assert.False(GameObject.Find("Control(Clone)").GetComponent<UIButton>().isEnabled);
+		Assert.Null(GameObject.Find("Fish(Clone)"));
+		Run(0.2f);
+		Assert.True(GameObject.Find("Control(Clone)").GetComponent<UIButton>().isEnabled);
+		return GameObject.Find("Fish(Clone)");
+	}
+
+	static void Press(bool down) { GameObject.Find("Control(Clone)").SendMessage("OnPress", down); }
+
+	[Fact]
+	public void TheFishRisesOnPressesScoresAGapOnceThenAStoneEndsTheRun()
+	{
+		GameObject fish = Fish();
+		Press(true);
+		Press(false);
+		Assert.Equal(5f, fish.rigidbody.velocity.y);
+		Assert.Contains("jump", Played());
+		Run(0.4f);
+		Assert.True(fish.transform.position.y > 2.5f);
+		Run(0.6f);
+		Assert.True(fish.rigidbody.velocity.y < 0f);
+		Press(true);
+		Press(false);
+		Run(0.3f);
+		GameObject stone = GameObject.Find("Stone(Clone)");
+		float x = stone.transform.position.x;
+		Frames(3);
+		Assert.True(stone.transform.position.x < x);
+		GameObject board = Child(stone, "ScoreIncreaseBoard");
+		board.SendMessage("OnTriggerEnter", fish.collider);
+		fish.SendMessage("OnTriggerEnter", board.collider);
+		Host.Frame();
+		Assert.True(board == null);
+		Assert.Equal(1, Scene4State.Instance.Score);
+		Assert.Equal("1", GameObject.Find("Control(Clone)").GetComponentInChildren<UILabel>().text);
+		Assert.Contains("pass", Played());
+
+		fish.SendMessage("OnTriggerEnter", Child(stone, "StoneTop").GetComponent<Collider>());
+		Assert.True(GameObject.Find("Sea").GetComponent<tk2dSpriteAnimator>().Playing);
+		Assert.Contains("hit", Played());
+		Press(true);
+		Assert.True(fish.rigidbody.velocity.y < 5f);
+		Run(2f);
+		Assert.Equal("Grade", Application.loadedLevelName);
+		Assert.Equal(1, DbData.GetDbHighScore(9));
+		Assert.True(GameGrade.isNewRecode);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void TheFloorEndsTheRunAndAWorseRunKeepsTheBest()
+	{
+		DbData.SaveToDB(9, 5, 5, 1);
+		Fish();
+		AudioSource[] sound = AudioManager.Instance.GetComponents<AudioSource>();
+		Run(2f);
+		Assert.Contains("hit", sound.SelectMany(s => s.played).Select(c => c.name));
+		Assert.Equal("Grade", Application.loadedLevelName);
+		Assert.Equal(5, DbData.GetDbHighScore(9));
+		Assert.False(GameGrade.isNewRecode);
 		NoExceptions();
 	}
 }
