@@ -23,6 +23,12 @@ public class StageTests : PlayTest
 
 	static void Frames(int n) { for (int i = 0; i < n; i++) Host.Frame(); }
 
+	/// <summary>Runs frames until done, for at most 30 s of game time.</summary>
+	static void Until(System.Func<bool> done)
+	{
+		for (float end = Time.time + 30f; !done(); Host.Frame()) Assert.True(Time.time < end, "timed out");
+	}
+
 	// ---- Stage 1: doors ----
 
 	static GameObject[] Doors()
@@ -49,7 +55,7 @@ public class StageTests : PlayTest
 	/// <summary>Runs to the next opening and returns how long it stayed open, tapping the hiding door twice.</summary>
 	static float Opening(GameObject[] taps, int wrongAt = -1)
 	{
-		while (!MzbxsLogic.gIsClickable) Host.Frame();
+		Until(() => MzbxsLogic.gIsClickable);
 		float start = Time.time;
 		for (int f = 0; MzbxsLogic.gIsClickable; f++)
 		{
@@ -177,7 +183,7 @@ public class StageTests : PlayTest
 
 		Run(5f);
 		Assert.True(off == null);
-		while (float.Parse(timer.text) > 0f) Host.Frame();
+		Until(() => float.Parse(timer.text) <= 0f);
 		Assert.Equal("", Application.loadedLevelName);
 		Child(clone, "Ball1").SendMessage("OnClick");
 		Assert.True(GameObject.Find("Ball(Clone)") == null);
@@ -293,7 +299,7 @@ public class StageTests : PlayTest
 	/// <summary>Waits for a round's pests and kills them one by one, the last 1.2 s after they came; returns the shown ms.</summary>
 	static int KillRound()
 	{
-		while (GameObject.FindGameObjectsWithTag("Pest").Length == 0) Host.Frame();
+		Until(() => GameObject.FindGameObjectsWithTag("Pest").Length > 0);
 		float start = Time.time;
 		GameObject page = GameObject.Find("KillPage(Clone)");
 		for (int n = GameObject.FindGameObjectsWithTag("Pest").Length; n > 1; n--)
