@@ -6,7 +6,6 @@ using Xunit;
 /// <summary>Jobs 16 to 19: stages 10 (pouring), 11 (cutting), 12 (aliens) and the older widgets.</summary>
 public class LaterStageTests : PlayTest
 {
-	public LaterStageTests() { GameGrade.isNewRecode = false; }
 
 	/// <summary>The child at this path of names, made when missing.</summary>
 	static GameObject At(GameObject root, string path)

@@ -8,7 +8,6 @@ public class MenuTests : PlayTest
 {
 	public MenuTests()
 	{
-		typeof(BillingEntity).GetField("gInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		Loading.gState = 0;
 	}
 

@@ -25,6 +25,11 @@ public abstract class PlayTest : IDisposable
 		DbData.appDBPath = Path.Combine(Dir, "BRITETRA.db");
 		typeof(SceneGlobal).GetField("SceneList", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
 		SceneGlobal.CurScene = null;
+		// A fresh start of the game process: the coin balance is read anew, no popup or record is pending.
+		typeof(BillingEntity).GetField("gInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+		GameGrade.coinNum = 0;
+		GameGrade.isNewRecode = false;
+		RestartInGame.isStore = false;
 	}
 
 	public void Dispose()

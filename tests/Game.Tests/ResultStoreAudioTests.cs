@@ -8,15 +8,6 @@ public class ResultStoreAudioTests : PlayTest
 {
 	const string Bright = "sprite_evaluate_bright";
 
-	public ResultStoreAudioTests()
-	{
-		// The balance is a process-wide singleton read once from the database: a fresh start reads it anew.
-		typeof(BillingEntity).GetField("gInstance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
-		GameGrade.coinNum = 0;
-		GameGrade.isNewRecode = false;
-		RestartInGame.isStore = false;
-	}
-
 	static T Add<T>(string name, Transform parent = null) where T : Component { return Make(name, parent).AddComponent<T>(); }
 
 	static string Sprite(GameObject go) { return go.GetComponent<UISprite>().spriteName; }
