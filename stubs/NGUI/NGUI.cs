@@ -90,8 +90,6 @@ public abstract class UITweener : MonoBehaviour
 	private float gStartTime, gLastTime;
 	private bool gStarted;
 
-	public float tweenFactor { get { return gFactor; } }
-
 	public static T Begin<T>(GameObject go, float duration) where T : UITweener
 	{
 		T comp = go.GetComponent<T>() ?? go.AddComponent<T>();
@@ -127,10 +125,10 @@ public abstract class UITweener : MonoBehaviour
 			gLastTime = now;
 			gStartTime = now + delay;
 		}
-		float step = now - Mathf.Max(gLastTime, gStartTime);
+		float step = now - System.Math.Max(gLastTime, gStartTime);
 		gLastTime = now;
 		if (now < gStartTime) return;
-		gFactor = duration > 0f ? Mathf.Clamp01(gFactor + Mathf.Max(0f, step) / duration) : 1f;
+		gFactor = duration > 0f ? Mathf.Clamp01(gFactor + System.Math.Max(0f, step) / duration) : 1f;
 		Sample(gFactor);
 		if (gFactor >= 1f)
 		{

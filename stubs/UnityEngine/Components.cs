@@ -50,8 +50,6 @@ namespace UnityEngine
 	{
 		public Collider collider { get; internal set; }
 		public Transform transform { get { return collider == null ? null : collider.transform; } }
-		public Vector3 point { get; internal set; }
-		public float distance { get; internal set; }
 	}
 
 	public static class Physics
@@ -82,8 +80,6 @@ namespace UnityEngine
 			}
 			if (best == null) return false;
 			hitInfo.collider = best;
-			hitInfo.distance = bestDistance;
-			hitInfo.point = new Vector3(ray.origin.x, ray.origin.y, best.transform.position.z);
 			return true;
 		}
 	}
@@ -91,7 +87,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-		public bool isTrigger;
 	}
 
 	public class BoxCollider : Collider
@@ -113,11 +108,8 @@ namespace UnityEngine
 	{
 		public Vector3 velocity;
 		public float drag;
-		public float mass = 1f;
 		public bool useGravity = true;
 		public bool isKinematic;
-
-		public void AddForce(Vector3 force) { velocity += force / mass * Time.deltaTime; }
 
 		internal void Step(float dt)
 		{
@@ -126,11 +118,6 @@ namespace UnityEngine
 			velocity *= Mathf.Clamp01(1f - drag * dt);
 			transform.position += velocity * dt;
 		}
-	}
-
-	public class Renderer : Component
-	{
-		public bool enabled = true;
 	}
 
 	public class TextMesh : Component
@@ -152,8 +139,6 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public bool mute;
-		public bool playOnAwake = true;
 		public float volume = 1f;
 		public float pitch = 1f;
 		public AudioRolloffMode rolloffMode;
@@ -182,9 +167,6 @@ namespace UnityEngine
 		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 
 		public void Call(string methodName, params object[] args) { Record(methodName, args); }
-		public T Call<T>(string methodName, params object[] args) { Record(methodName, args); return default(T); }
-		public void CallStatic(string methodName, params object[] args) { Record(methodName, args); }
-		public T CallStatic<T>(string methodName, params object[] args) { Record(methodName, args); return default(T); }
 		public T GetStatic<T>(string fieldName)
 		{
 			if (typeof(T) == typeof(AndroidJavaObject)) return (T)(object)new AndroidJavaObject(className + "." + fieldName);

@@ -8,7 +8,7 @@ namespace UnityEngine
 {
 	public enum RuntimePlatform { OSXEditor = 0, OSXPlayer = 1, WindowsPlayer = 2, WindowsEditor = 7, IPhonePlayer = 8, Android = 11 }
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, Home = 278, Menu = 319 }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	public static class Application
 	{
@@ -44,7 +44,6 @@ namespace UnityEngine
 		public static float timeScale { get { return Host.timeScale; } set { Host.timeScale = value; } }
 		public static float realtimeSinceStartup { get { return Host.realtime; } }
 		public static float maximumDeltaTime { get { return 0.3333333f; } }
-		public static int frameCount { get { return Host.frameCount; } }
 	}
 
 	public static class Input
@@ -53,8 +52,6 @@ namespace UnityEngine
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Host.mouseDown; }
 		public static bool GetMouseButton(int button) { return button == 0 && (Host.mouseHeld || Host.mouseDown); }
 		public static bool GetKey(KeyCode key) { return Host.keys.Contains(key); }
-		public static bool GetKeyDown(KeyCode key) { return Host.keys.Contains(key); }
-		public static int touchCount { get { return 0; } }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
@@ -97,7 +94,6 @@ namespace UnityEngine
 		public static float GetFloat(string key) { return GetFloat(key, 0f); }
 		public static float GetFloat(string key, float defaultValue) { return gValues.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 		public static void SetFloat(string key, float value) { gValues[key] = value; }
-		public static bool HasKey(string key) { return gValues.ContainsKey(key); }
 		public static void DeleteAll() { gValues.Clear(); }
 		public static void Save() { }
 	}
@@ -127,7 +123,6 @@ namespace UnityEngine
 	public class AsyncOperation : YieldInstruction
 	{
 		public bool isDone { get; internal set; }
-		public float progress { get { return isDone ? 1f : 0f; } }
 	}
 
 	/// <summary>
@@ -138,9 +133,7 @@ namespace UnityEngine
 	{
 		public readonly string url;
 		public byte[] bytes { get; private set; }
-		public string error { get; private set; }
 		public bool isDone { get { return true; } }
-		public string text { get { return bytes == null ? "" : System.Text.Encoding.UTF8.GetString(bytes); } }
 
 		public WWW(string url)
 		{
@@ -154,7 +147,7 @@ namespace UnityEngine
 			}
 			else if (path.StartsWith("file://")) path = path.Substring("file://".Length);
 			try { bytes = File.ReadAllBytes(path); }
-			catch (Exception e) { error = e.Message; bytes = new byte[0]; }
+			catch (IOException) { bytes = new byte[0]; }
 		}
 	}
 }

@@ -189,11 +189,6 @@ namespace UnityEngine
 			invokes.RemoveAll(i => i.target == (object)target && (method == null || i.method == method));
 		}
 
-		internal static bool IsInvoking(MonoBehaviour target, string method)
-		{
-			return invokes.Any(i => i.target == (object)target && i.method == method);
-		}
-
 		private static void RunInvokes()
 		{
 			foreach (Invocation i in invokes.OrderBy(x => x.at).ToList())
@@ -278,7 +273,7 @@ namespace UnityEngine
 
 		private static GameObject CopyTree(GameObject source, Dictionary<Object, Object> map)
 		{
-			GameObject copy = new GameObject(source.name) { tag = source.tag, layer = source.layer };
+			GameObject copy = new GameObject(source.name) { tag = source.tag };
 			copy.activeSelfFlag = source.activeSelfFlag;
 			map[source] = copy;
 			map[source.transform] = copy.transform;

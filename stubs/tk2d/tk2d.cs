@@ -33,7 +33,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
 {
 	public tk2dSpriteAnimation Library;
 	public tk2dSpriteAnimationClip DefaultClip = new tk2dSpriteAnimationClip { name = "default" };
-	public bool playAutomatically;
 	private tk2dSpriteAnimationClip gClip;
 	private float gClipTime;
 	private bool gPlaying, gPaused;
@@ -42,9 +41,6 @@ public class tk2dSpriteAnimator : MonoBehaviour
 	/// <summary>True while a clip plays, paused too, as in tk2d.</summary>
 	public bool Playing { get { return gPlaying; } }
 	public bool Paused { get { return gPaused; } }
-	public bool IsPlaying(string name) { return Playing && gClip != null && gClip.name == name; }
-
-	void Start() { if (playAutomatically) Play(); }
 
 	public void Play() { Play(gClip ?? DefaultClip); }
 	public void Play(string name)
