@@ -74,7 +74,6 @@ namespace UnityEngine
 	public static class Debug
 	{
 		public static void Log(object message) { Write(message); }
-		public static void LogWarning(object message) { Write(message); }
 		public static void LogError(object message) { Write(message); }
 		private static void Write(object message)
 		{
@@ -95,7 +94,6 @@ namespace UnityEngine
 		public static float GetFloat(string key, float defaultValue) { return gValues.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
 		public static void SetFloat(string key, float value) { gValues[key] = value; }
 		public static void DeleteAll() { gValues.Clear(); }
-		public static void Save() { }
 	}
 
 	public static class Resources

@@ -210,7 +210,6 @@ namespace UnityEngine
 		}
 		public Transform root { get { return gParent == null ? this : gParent.root; } }
 		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int index) { return children[index]; }
 		public IEnumerator GetEnumerator() { return children.ToList().GetEnumerator(); }
 
 		public Vector3 position
