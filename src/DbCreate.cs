@@ -1,11 +1,12 @@
 using UnityEngine;
+using System.Collections;
 using System.IO;
 
 public class DbCreate : MonoBehaviour
 {
 		
 	
-	void Start ()
+	IEnumerator Start ()
 	{	
 		
 		// Copied from the bundle only when absent, so data written on the device survives
@@ -17,7 +18,8 @@ public class DbCreate : MonoBehaviour
 					
 			// The jar:file path reads the file from inside the Android package.
 			WWW wwwBritetra = new WWW ("jar:file://" + Application.dataPath + "!/assets/BRITETRA.db");
-	
+			// Waits for the read to finish; before that bytes is empty.
+			yield return wwwBritetra;
 			File.WriteAllBytes (DbPath, wwwBritetra.bytes);
 	
 		}

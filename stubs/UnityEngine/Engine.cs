@@ -125,13 +125,16 @@ namespace UnityEngine
 
 	/// <summary>
 	/// Reads file:// URLs, and jar:file://PACKAGE!/ENTRY, where the package is a folder (the
-	/// Android stand-in's unpacked apk). The read is done at once.
+	/// Android stand-in's unpacked apk). As in Unity, the download is done from the next frame on,
+	/// and until then bytes is empty.
 	/// </summary>
 	public class WWW
 	{
 		public readonly string url;
-		public byte[] bytes { get; private set; }
-		public bool isDone { get { return true; } }
+		private readonly byte[] data;
+		private readonly int startFrame = Host.frameCount;
+		public byte[] bytes { get { return isDone ? data : new byte[0]; } }
+		public bool isDone { get { return Host.frameCount > startFrame; } }
 
 		public WWW(string url)
 		{
@@ -144,8 +147,8 @@ namespace UnityEngine
 				path = Path.Combine(path.Substring(0, bang), path.Substring(bang + 2));
 			}
 			else if (path.StartsWith("file://")) path = path.Substring("file://".Length);
-			try { bytes = File.ReadAllBytes(path); }
-			catch (IOException) { bytes = new byte[0]; }
+			try { data = File.ReadAllBytes(path); }
+			catch (IOException) { data = new byte[0]; }
 		}
 	}
 }
