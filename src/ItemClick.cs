@@ -9,7 +9,9 @@ public class ItemClick : MonoBehaviour {
     private MainPageController gMainPageController;
     private bool IsClickable = false;
 
-    GameObject gUnLockDialogClone;
+    // Shared by all items, since the handlers below belong to the last item to start and must
+    // still close the dialog that another item opened.
+    static GameObject gUnLockDialogClone;
     string type = "lock";
 
     AudioManager gAudioManager;
@@ -68,7 +70,7 @@ public class ItemClick : MonoBehaviour {
         // After the coin total is saved, the unlocked level is stored as "open" and the next one
         // as "buy".
         DbData.SetDbType(i, "open");
-        if (index < SceneGlobal.GetAllScenes().Count) {
+        if (i < SceneGlobal.GetAllScenes().Count) {
             DbData.SetDbType(i + 1, "buy");
         }
 

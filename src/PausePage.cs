@@ -126,10 +126,11 @@ public class PausePage : MonoBehaviour
 				Debug.Log("playAgain FAILED");
 				var n = Instantiate(gCoinUnenoughDialog) as GameObject;
 				gCoinUnenoughDialogClone = n;
-				// These invokes are queued and the page destroyed in the same call.
-				Invoke ("PauseButtonEnable", 0.2f);
-				// Re-pauses shortly after, so the game stays frozen behind the low-coin dialog.
-				Invoke ("Pause", 0.01f);
+				// Called at once: time is frozen and the page is destroyed below, so a queued call
+				// would never run.
+				PauseButtonEnable ();
+				// Keeps the game frozen behind the low-coin dialog.
+				Pause ();
 				Destroy(gameObject);
 			}
 		}

@@ -328,6 +328,12 @@ public class MenuTests : PlayTest
 		Assert.Equal(5, DbData.GetCoinNum());
 		Assert.Equal("buy", DbData.GetDbType(3));
 		Assert.True(Shown("Scene3", "Lock"));
+
+		// The controller's cancel belongs to the last item to start, and still closes Scene3's dialog.
+		Found("Scene3").transform.FindChild("Button").gameObject.SendMessage("OnClick");
+		MainPageController.Instance().OnItemUnlockCancle();
+		Host.Frame();
+		Assert.Null(Found("UnLockDialog(Clone)"));
 		NoExceptions();
 	}
 
@@ -479,6 +485,7 @@ public class MenuTests : PlayTest
 		Host.Frame();
 		Assert.NotNull(Found("UnEnoughCoinDialog(Clone)"));
 		Assert.Null(Found("PausePage(Clone)"));
+		Assert.True(Found("PauseButton").GetComponent<UIButton>().enabled);
 		Assert.Equal("Scene3", Application.loadedLevelName);
 
 		Load("Scene3");
