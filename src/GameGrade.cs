@@ -49,6 +49,7 @@ public class GameGrade : MonoBehaviour
 	
 	private float timeSincePageStart=0f;
 	private float progressBarChaseVelocity=0f;
+	private float gradeChaseVelocity=0f;
 	
 	private float i;
 	private Scene1 s1;
@@ -99,7 +100,7 @@ public class GameGrade : MonoBehaviour
 		}
 		while (true) {
 			float smoothTime = 0.5f;
-			gUISlider.value = Mathf.SmoothDamp (gUISlider.value, i, ref progressBarChaseVelocity, smoothTime, Mathf.Infinity, Time.time);
+			gUISlider.value = Mathf.SmoothDamp (gUISlider.value, i, ref progressBarChaseVelocity, smoothTime, Mathf.Infinity, Time.deltaTime);
 			// An evaluated grade of 0, where grade is 1, never shows the badge in this phase.
 			if (gUISlider.value >= i && isNewRecode && grade != 1){
 				gNewRecode.SetActive(true);
@@ -132,8 +133,7 @@ public class GameGrade : MonoBehaviour
 		} 
 		while (true) {
 			float smoothTime = 0.5f;
-			// Shares progressBarChaseVelocity with the bar's easing loop.
-			mGrade = Mathf.SmoothDamp (mGrade, grade, ref progressBarChaseVelocity, smoothTime, Mathf.Infinity, Time.time);
+			mGrade = Mathf.SmoothDamp (mGrade, grade, ref gradeChaseVelocity, smoothTime, Mathf.Infinity, Time.deltaTime);
 			SetGrade((int)mGrade);
 			// When grade is 1 the first loop never runs, so star 0 is lit here.
 			if(grade == 1){
@@ -162,6 +162,9 @@ public class GameGrade : MonoBehaviour
 			ShowCoin();
 			if(IsAudioPlay && flag){
 				flag = false;
+				// Drops the 4 s exits queued while the bar passed the lower grades, so the S
+				// shows for its full 5 seconds.
+				CancelInvoke ("DoSuccess");
 				if (PrefsUtils.IsPlayAudio()){
 					gAudioManager.PlaySFX(gSAudio,0.0f);
 				}

@@ -100,7 +100,7 @@ public class ResultStoreAudioTests : PlayTest
 		Assert.False(g.gGradeS.activeSelf);
 		Assert.NotNull(GameObject.Find("Coin5(Clone)"));
 		Assert.Equal(new[] { "s" }, Sources()[2].played.Select(c => c.name));
-		Run(1.5f);
+		Run(5f);
 		Assert.Equal("RankScene", Application.loadedLevelName);
 
 		Played(1, 0);
