@@ -82,7 +82,7 @@ public class AudioManager : MonoBehaviour {
 		{
 			mSFX2.clip = clip;
 			mSFX2.PlayDelayed(delay);
-			mBGMSource2.loop=true;
+			mSFX2.loop=true;
 		}
 	}
 	

@@ -82,6 +82,7 @@ public class DbData : MonoBehaviour
 						}
 						array.Add (tempArray);
 				}
+				db.CloseSqlConnection ();
 				return array;
 		}
 		/// <summary>
@@ -96,6 +97,7 @@ public class DbData : MonoBehaviour
 				while (reader.Read()) {
 						name = reader.GetString (reader.GetOrdinal ("sceneName"));		
 				}
+				db.CloseSqlConnection ();
 				return name;
 		}
 		/// <summary>

@@ -11,7 +11,7 @@ public class Global : MonoBehaviour
 
     void Update()
     {
-        if (Input.GetKey(KeyCode.Escape))
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Debug.Log("返回点击！");
             gMainPageController.OnBackKeyDown();

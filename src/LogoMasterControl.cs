@@ -173,7 +173,9 @@ public class LogoMasterControl : MonoBehaviour {
 		}
 		void FlyLeft()																	//下方详见Left...
 		{
-			// Activated and given its collider again on every pass, because a hit turns both off.
+			// Activated and given its collider again on every pass, because a hit turns both off;
+			// a hide still pending from a hit on the last pass is dropped.
+			CancelInvoke ("FlyHide");
 			gFly.SetActive(true);
 			gFly.GetComponent<BoxCollider>().enabled=true;
 			gFly.GetComponent<tk2dSprite>().SetSprite(fly[Random.Range(0,2)]);			//随机确定飞行物是大的还是小的
@@ -188,6 +190,7 @@ public class LogoMasterControl : MonoBehaviour {
 		}
 		void FlyRight()
 		{
+			CancelInvoke ("FlyHide");
 			gFly.SetActive(true);
 			gFly.GetComponent<BoxCollider>().enabled=true;
 			gFly.GetComponent<tk2dSprite>().SetSprite(fly[Random.Range(0,2)]);

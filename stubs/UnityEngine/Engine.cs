@@ -51,7 +51,7 @@ namespace UnityEngine
 		public static Vector3 mousePosition { get { return Host.mousePosition; } }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && Host.mouseDown; }
 		public static bool GetMouseButton(int button) { return button == 0 && (Host.mouseHeld || Host.mouseDown); }
-		public static bool GetKey(KeyCode key) { return Host.keys.Contains(key); }
+		public static bool GetKeyDown(KeyCode key) { return Host.keys.Contains(key) && !Host.keysLastFrame.Contains(key); }
 	}
 
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }

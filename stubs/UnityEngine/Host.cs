@@ -20,6 +20,7 @@ namespace UnityEngine
 		public static bool mouseDown, mouseHeld;
 		public static Vector3 mousePosition;
 		public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		internal static readonly HashSet<KeyCode> keysLastFrame = new HashSet<KeyCode>();
 		public static readonly Dictionary<string, Object> resources = new Dictionary<string, Object>();
 
 		// What the host reads.
@@ -46,7 +47,7 @@ namespace UnityEngine
 		{
 			foreach (GameObject go in objects) { go.destroyed = true; foreach (Component c in go.components) c.destroyed = true; }
 			objects.Clear(); invokes.Clear(); coroutines.Clear(); destroyQueue.Clear(); resources.Clear();
-			keys.Clear(); log.Clear(); PlayerPrefs.DeleteAll(); AndroidJavaObject.calls.Clear();
+			keys.Clear(); keysLastFrame.Clear(); log.Clear(); PlayerPrefs.DeleteAll(); AndroidJavaObject.calls.Clear();
 			time = realtime = deltaTime = 0f; timeScale = 1f; frameCount = 0;
 			pendingLevel = null; pendingOperation = null; loadedLevelName = "";
 			mouseDown = mouseHeld = false; mousePosition = Vector3.zero;
@@ -90,6 +91,7 @@ namespace UnityEngine
 			RunCoroutines(true);
 			EndOfFrame();
 			mouseDown = false;
+			keysLastFrame.Clear(); keysLastFrame.UnionWith(keys);
 		}
 
 		/// <summary>Runs frames until the given seconds of real time have passed.</summary>
