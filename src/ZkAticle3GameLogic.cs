@@ -133,9 +133,12 @@ public class ZkAticle3GameLogic : MonoBehaviour {
   
     }
     
-    // Clears the totals so a retry does not add to the previous attempt.
+    // Clears the totals, the lost flag and the calls still pending, so a retry does not carry
+    // over anything of the previous attempt.
     gUseTotalTime = 0;
     gProgress = 0;
+    isGameLose = false;
+    CancelInvoke ();
     gReadyGoClone = Instantiate(gReadyGo) as GameObject;
     Invoke("ZkAticle3ReadyEnd", 2.4f);
   }

@@ -85,7 +85,7 @@ public class ZkPestsController : MonoBehaviour
 	public void ZkPestsMove1 ()
 	{
 
-			speed = UnityEngine.Random.Range (50, 300) / 100;
+			speed = UnityEngine.Random.Range (50, 300) / 100f;
 			// Moves along the local left axis, so the heading set by rotation decides the
 			// direction.
 			Vector3 lMovement = mTransform.localPosition + -mTransform.right * speed * Time.deltaTime;
@@ -128,7 +128,7 @@ public class ZkPestsController : MonoBehaviour
 	public void ZkPestsMove2 ()
 	{
 		        //进行小昆虫的移动
-				speed = UnityEngine.Random.Range (50, 300) / 100;
+				speed = UnityEngine.Random.Range (50, 300) / 100f;
 				// Multiplying by the x scale reverses motion when the sprite is mirrored, so a
 				// scale flip turns the flier around.
 				Vector3 lMovement = mTransform.localPosition + -mTransform.right * mTransform.localScale.x * speed * Time.deltaTime;

@@ -361,6 +361,41 @@ public class StageTests : PlayTest
 		NoExceptions();
 	}
 
+	[Fact]
+	public void ARetryAfterAPressOutPlaysTheRoundsAgain()
+	{
+		Pests();
+		KillRound();
+		Run(0.3f);
+		GameObject.Find("KillPage(Clone)").SendMessage("ZkKillButton2");
+		Assert.NotNull(GameObject.Find("Out(Clone)"));
+		Make("FailPage").AddComponent<ZkAticle3FailPage>();
+		Host.Frame();
+		GameObject.Find("FailPage").SendMessage("ZkAticle3Resume");
+		KillRound();
+		Run(0.6f);
+		Assert.NotNull(GameObject.Find("Evaluate(Clone)"));
+		KillRound();
+		Assert.Equal("", Application.loadedLevelName);
+		NoExceptions();
+	}
+
+	[Fact]
+	public void CrawlersAndFliersMoveOnEveryFrame()
+	{
+		Pests();
+		ZkPestsManage manage = GameObject.Find("Pests").GetComponent<ZkPestsManage>();
+		GameObject[] pests = { (GameObject)Object.Instantiate(manage.gPests[0]), (GameObject)Object.Instantiate(manage.gPests[1]) };
+		Host.Frame();
+		for (int f = 0; f < 30; f++)
+		{
+			Vector3[] before = pests.Select(p => p.transform.position).ToArray();
+			Host.Frame();
+			for (int i = 0; i < 2; i++) Assert.NotEqual(before[i], pests[i].transform.position);
+		}
+		NoExceptions();
+	}
+
 	// ---- Stage 9: fish ----
 
 	static GameObject Fish()

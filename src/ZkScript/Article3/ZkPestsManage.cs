@@ -87,16 +87,18 @@ namespace ZkScript.Article3
 						}
 						if (!gKillComplete) {
 								if (gPestsCount > 0) {
-										// Kills always take the oldest pest, at index 0, matching
-										// the removal order in ZkPestsDestroy.
-										tk2dSpriteAnimator anim = gPetstsList [0].GetComponentInChildren<tk2dSpriteAnimator> ();
+										// Kills take the oldest pest still alive, after the killed
+										// ones whose removal is pending, matching the removal order
+										// in ZkPestsDestroy.
+										GameObject lPests = gPetstsList [gPetstsList.Count - gPestsCount];
+										tk2dSpriteAnimator anim = lPests.GetComponentInChildren<tk2dSpriteAnimator> ();
 										if (anim != null) {
 												string lclickname = anim.DefaultClip.name;
 												// The death clip is found by replacing "move" with
 												// "dead" in the default clip name, so animation
 												// names must follow that pattern.
 												string deadclickname = lclickname.Replace ("move", "dead");
-												gPetstsList [0].GetComponentInChildren<tk2dSpriteAnimator> ().Play (deadclickname);
+												lPests.GetComponentInChildren<tk2dSpriteAnimator> ().Play (deadclickname);
 										}
 
 										gPestsCount = --gPestsCount;
