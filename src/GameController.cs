@@ -111,6 +111,17 @@ public class GameController : MonoBehaviour {
   			Destroy(gEvaluateClone);
   			gEvaluateClone=null;
   		}
+		// A restart also drops the item on screen and what the last game still had pending.
+		if(Slider != null)
+		{
+			Destroy(Slider.gameObject);
+		}
+		CancelInvoke();
+		StopAllCoroutines();
+		if(com!=null)
+		{
+			EventDelegate.Remove(com.onFinished, OnFinished);
+		}
 	}
 	
 	private void ResetTotalCutTime(){

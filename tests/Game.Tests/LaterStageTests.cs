@@ -328,9 +328,11 @@ public class LaterStageTests : PlayTest
 		Assert.InRange(int.Parse(ui.gLableScore.text), 1, 249);
 		Run(3f);
 		Assert.Equal("250", ui.gLableScore.text);
+		Assert.NotNull(Item());
 		ui.SendMessage("ZkGameResume");
 		Host.Frame();
 		Assert.True(oldRoot == null);
+		Assert.Null(Item());
 		Assert.NotNull(GameObject.Find("ReadyGo(Clone)"));
 		Assert.Equal("0000", Label("Time"));
 		NoExceptions();
