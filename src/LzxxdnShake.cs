@@ -22,13 +22,14 @@ public class LzxxdnShake : MonoBehaviour {
 
     private void Update() {
         if (shakeSwitch) {
-            gameObject.transform.localPosition = new Vector3(Random.Range(0f, shake * 2) - shake, Random.Range(0f, shake * 1) - shake, -10f);
+            gameObject.transform.localPosition = new Vector3(Random.Range(0f, shake * 2) - shake, Random.Range(0f, shake * 2) - shake, -10f);
             // Each frame divides the amplitude by 1.05. From 0.1 it falls below 0.05 after 15
-            // frames, and then the shake stops.
+            // frames, and then the shake stops and the camera is put back.
             shake = shake / 1.05f;
             if (shake < 0.05) {
                 shake = 0f;
                 shakeSwitch = false;
+                gameObject.transform.localPosition = new Vector3(0f, 0f, -10f);
             }
         }
     }

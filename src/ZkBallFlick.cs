@@ -22,7 +22,7 @@ public class ZkBallFlick : MonoBehaviour {
     /// 球体的转动
     /// </summary>
     void BallRotate() {
-        gameObject.transform.Rotate(Vector3.forward * rotate);
+        gameObject.transform.Rotate(Vector3.forward * rotate * Time.deltaTime);
     }
 
     /// <summary>

@@ -82,7 +82,7 @@ public class ZkBallGoal : MonoBehaviour {
                     // In the same height band, a ball up to 1.5 right of centre bounces right (1)
                     // and one up to 1.5 left bounces left (3), replaced by the explosion. Farther
                     // out, the ball is kept but still counts as a miss.
-                    if (gameObject.transform.position.x > (Basket.transform.position.x + 0.5f) || gameObject.transform.position.x <= (Basket.transform.position.x - 0.5f)) {
+                    if (gameObject.transform.position.x > (Basket.transform.position.x + 0.5f) || gameObject.transform.position.x < (Basket.transform.position.x - 0.5f)) {
                         if (gameObject.transform.position.x < (Basket.transform.position.x + 1.5f)) {
                             if (gameObject.transform.position.x >= (Basket.transform.position.x)) {
                                 OnExplode(1);

@@ -100,7 +100,7 @@ public class ZkGameGrade : MonoBehaviour
 				gGradeShow.gameObject.SetActive (false);
 				gAninS.SetActive (true);	
 				gSyr.SetActive (true);
-			} else if (gGrade != 7) {
+			} else if (gGrade != 6) {
 				gGradeShow.SetSprite ("S");
 			}
 		} else if (gCurCradeValue >= 5 * gPerValue) {
@@ -109,7 +109,7 @@ public class ZkGameGrade : MonoBehaviour
 				gGradeShow.gameObject.SetActive (false);
 				gAninA.SetActive (true);
 							
-			} else if (gGrade != 6) {
+			} else if (gGrade != 5) {
 				gGradeShow.SetSprite ("A");
 			}
 		} else if (gCurCradeValue >= 4 * gPerValue) {
@@ -117,7 +117,7 @@ public class ZkGameGrade : MonoBehaviour
 				
 				gGradeShow.gameObject.SetActive (false);
 				gAninB.SetActive (true);
-			} else if (gGrade != 5) {
+			} else if (gGrade != 4) {
 				gGradeShow.SetSprite ("B");
 			}
 			
@@ -127,7 +127,7 @@ public class ZkGameGrade : MonoBehaviour
 				gGradeShow.gameObject.SetActive (false);
 				gAninC.SetActive (true);
 				
-			} else if (gGrade != 4) {
+			} else if (gGrade != 3) {
 				gGradeShow.SetSprite ("C");
 			}
 		} else if (gCurCradeValue >= 2 * gPerValue) {
@@ -136,7 +136,7 @@ public class ZkGameGrade : MonoBehaviour
 				gGradeShow.gameObject.SetActive (false);
 				gAninD.SetActive (true);
 								
-			} else if (gGrade != 3) {	
+			} else if (gGrade != 2) {	
 				gGradeShow.SetSprite ("D");
 			}
 			
@@ -146,7 +146,7 @@ public class ZkGameGrade : MonoBehaviour
 				gGradeShow.gameObject.SetActive (false);
 				gAninE.SetActive (true);
 				
-			} else if (gGrade != 2) {
+			} else if (gGrade != 1) {
 				gGradeShow.SetSprite ("E");
 			}	
 		}

@@ -33,14 +33,12 @@ public class ZkTimerControl : MonoBehaviour {
 			timeText.GetComponent<TextMesh>().text=timeText1.ToString("0.0");
 		}
 		
-		if(timeText1<=0)
+		// The game-over run starts once, on the frame the countdown reaches zero.
+		if(timeText1<=0 && !isTimerOver)
 		{
 			isTimerOver=true;
+			StartCoroutine(TimeOver());
 		}
-		
-		// Starts a coroutine every frame; it does nothing until isTimerOver is true, after which
-		// each frame starts another gameOver run.
-		StartCoroutine(TimeOver());
 	}
 	
 
