@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Job 1: boot and the bundled database.</summary>
+/// <summary>Boot and the bundled database.</summary>
 public class BootTests : PlayTest
 {
 	[Fact]

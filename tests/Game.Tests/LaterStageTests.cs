@@ -3,7 +3,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 16 to 19: stages 10 (pouring), 11 (cutting), 12 (aliens) and the older widgets.</summary>
+/// <summary>Stages 10 (pouring), 11 (cutting), 12 (aliens) and the older widgets.</summary>
 public class LaterStageTests : PlayTest
 {
 
@@ -20,7 +20,7 @@ public class LaterStageTests : PlayTest
 	static string Label(string name) { return GameObject.Find(name).GetComponent<UILabel>().text; }
 	static List<AudioClip> Played(int source) { return AudioManager.Instance.GetComponents<AudioSource>()[source].played; }
 
-	// ---- Stage 10: pouring (job 16) ----
+	// ---- Stage 10: pouring ----
 
 	static tk2dUIProgressBar Gzhdj()
 	{
@@ -115,7 +115,7 @@ public class LaterStageTests : PlayTest
 		NoExceptions();
 	}
 
-	// ---- Stage 11: cutting (job 17) ----
+	// ---- Stage 11: cutting ----
 
 	static void Cutting()
 	{
@@ -216,7 +216,7 @@ public class LaterStageTests : PlayTest
 		NoExceptions();
 	}
 
-	// ---- Stage 12: aliens (job 18) ----
+	// ---- Stage 12: aliens ----
 
 	static GameObject Alien(string name, string tag)
 	{
@@ -312,7 +312,7 @@ public class LaterStageTests : PlayTest
 		NoExceptions();
 	}
 
-	// ---- Older widgets (job 19) ----
+	// ---- Older widgets ----
 
 	[Fact]
 	public void ZkGradeUICountsUpAndResumeRestartsTheCuttingGame()

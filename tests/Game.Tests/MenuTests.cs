@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 3, 4, 5, 6 and 8: title, main menu, stage map, stage page, in-game menu and pause.</summary>
+/// <summary>Title, main menu, stage map, stage page, in-game menu and pause.</summary>
 public class MenuTests : PlayTest
 {
 	public MenuTests()
@@ -46,7 +46,7 @@ public class MenuTests : PlayTest
 		Host.Frame();
 	}
 
-	// ---- job 3: title ----
+	// ---- title ----
 
 	static GameObject Actor(string name, Vector3 at, bool animated)
 	{
@@ -106,7 +106,7 @@ public class MenuTests : PlayTest
 		NoExceptions();
 	}
 
-	// ---- job 4: main menu ----
+	// ---- main menu ----
 
 	static GameObject Dialog<T>(string name) where T : Component
 	{
@@ -218,7 +218,7 @@ public class MenuTests : PlayTest
 		NoExceptions();
 	}
 
-	// ---- job 5: stage map ----
+	// ---- stage map ----
 
 	static GameObject Part(string name, Transform parent, bool active = true)
 	{
@@ -356,7 +356,7 @@ public class MenuTests : PlayTest
 		Assert.Equal(1, Host.exceptionCount);
 	}
 
-	// ---- job 6: stage page ----
+	// ---- stage page ----
 
 	static PlayLogic StagePage()
 	{
@@ -399,7 +399,7 @@ public class MenuTests : PlayTest
 		NoExceptions();
 	}
 
-	// ---- job 8: in-game menu and pause ----
+	// ---- in-game menu and pause ----
 
 	static void GameScene()
 	{

@@ -2,7 +2,7 @@ using System;
 using System.Collections;
 using Xunit;
 
-/// <summary>Job 2: stage records, saving, and each stage's scoring.</summary>
+/// <summary>Stage records, saving, and each stage's scoring.</summary>
 public class RecordTests : PlayTest
 {
 	[Fact]

@@ -3,7 +3,7 @@ using System.Reflection;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jobs 7, 9 and 10: results, store and coins, audio.</summary>
+/// <summary>Results, store and coins, audio.</summary>
 public class ResultStoreAudioTests : PlayTest
 {
 	const string Bright = "sprite_evaluate_bright";
@@ -55,7 +55,7 @@ public class ResultStoreAudioTests : PlayTest
 		Add<MenuButtonLogic>("MenuButtonLogic");
 	}
 
-	// ---- job 7: results ----
+	// ---- results ----
 
 	[Fact]
 	public void ACFillsBarAndStarsThenTheRankScreenShowsTheScoresAndStage()
@@ -168,7 +168,7 @@ public class ResultStoreAudioTests : PlayTest
 		NoExceptions();
 	}
 
-	// ---- job 9: store and coins ----
+	// ---- store and coins ----
 
 	[Fact]
 	public void AStorePackTapReachesBillingAndOnlyGetMoneyCreditsCoins()
@@ -239,7 +239,7 @@ public class ResultStoreAudioTests : PlayTest
 		NoExceptions();
 	}
 
-	// ---- job 10: audio ----
+	// ---- audio ----
 
 	[Fact]
 	public void MusicAndEffectsRunOnTheirOwnSourcesStopResumeAndStaySilentWhenOff()

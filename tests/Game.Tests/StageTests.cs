@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using ZkScript.Article3;
 
-/// <summary>Jobs 11 to 15: stages 1 (doors), 2 (basketball), 6 (coin throw), 8 (pests) and 9 (fish) played end to end.</summary>
+/// <summary>Stages 1 (doors), 2 (basketball), 6 (coin throw), 8 (pests) and 9 (fish) played end to end.</summary>
 public class StageTests : PlayTest
 {
 	static GameObject Prefab(string name, params string[] children)
