@@ -4,7 +4,7 @@
 public abstract class EvaluateEntity {
 	public abstract int EvaluateScore(float time);
 
-	public abstract int EvaluateGrade(int time);
+	public abstract int EvaluateGrade(int score);
 	
 	public abstract int EvaluateValues(int index);
 }

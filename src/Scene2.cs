@@ -33,9 +33,8 @@ public class Scene2 {
  	/// <summary>
  	/// Index 0 of gScores is never compared, so 3300 only matters through EvaluateValues.
  	/// </summary>
- 	public static int EvaluateGrade(int time)
+ 	public static int EvaluateGrade(int score)
     {
-        int score = time;
         // Checks from the best bound up, e.g. 1900 passes 1500 and fails 1800, then matches 2100
         // and returns 4.
         if (score <= gScores[6])

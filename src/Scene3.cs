@@ -31,9 +31,8 @@ public class Scene3 {
 			return 4;//f
 		}
 	} 
- 	public static int EvaluateGrade(int time)
+ 	public static int EvaluateGrade(int score)
     {
-        int score = time;
         // Up to 1300 returns 6 and over 1650 returns 0; index 0 is never compared.
         if (score <= gScores[6])
         {

@@ -33,20 +33,19 @@ public class Scene4
 		/// Returns the highest index whose threshold is reached, e.g. 13 reaches 12 at index 3 and
 		/// gives 3; below 8 gives 0.
 		/// </summary>
-		public static int EvaluateGrade (int time)
+		public static int EvaluateGrade (int score)
 		{
-				int gradeScore = time;
-		if (gradeScore >= gScores[6]) {
+		if (score >= gScores[6]) {
 						return 6;
-				} else if (gradeScore >= gScores[5]) {
+				} else if (score >= gScores[5]) {
 						return 5;
-				} else if (gradeScore >= gScores[4]) {
+				} else if (score >= gScores[4]) {
 						return 4;
-				} else if (gradeScore >= gScores[3]) {
+				} else if (score >= gScores[3]) {
 						return 3;
-				} else if (gradeScore >= gScores[2]) {
+				} else if (score >= gScores[2]) {
 						return 2;
-				} else if (gradeScore >= gScores[1]) {
+				} else if (score >= gScores[1]) {
 						return 1;
 				} else {
 						return 0;

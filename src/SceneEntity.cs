@@ -83,7 +83,7 @@ public abstract class SceneEntity
 	
 	public abstract int EvaluateScore(float time);
 
-	public abstract int EvaluateGrade (int time);
+	public abstract int EvaluateGrade (int score);
 
 	public abstract int EvaluateValues (int index);
 }

@@ -32,31 +32,29 @@ public class SceneGzhdj {
 	/// Maps a score to grade 0–6; e.g. 1250 reaches 1200 and gives 3, anything below 800 gives 0,
 	/// so gScores[0] is not used here.
 	/// </summary>
-	public static int EvaluateGrade(int time)
+	public static int EvaluateGrade(int score)
 	{
-		int temp = time;
-		
-		if( temp >=  gScores[6])
+		if( score >=  gScores[6])
 		{
 			return 6;
 		}
-		else if(temp >=  gScores[5])
+		else if(score >=  gScores[5])
 		{
 			return 5;
 		}
-		else if(temp >=  gScores[4])
+		else if(score >=  gScores[4])
 		{
 			return 4;
 		}
-		else if(temp >=  gScores[3])
+		else if(score >=  gScores[3])
 		{
 			return 3;
 		}
-		else if(temp >=  gScores[2])
+		else if(score >=  gScores[2])
 		{
 			return 2;
 		}
-		else if(temp >= gScores[1])
+		else if(score >= gScores[1])
 		{
 			return 1;
 		}

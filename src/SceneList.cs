@@ -81,46 +81,46 @@ public class SceneList:SceneEntity
 	/// <summary>
 	/// Uses the same Index routing as EvaluateScore; an unmatched Index gives grade 0.
 	/// </summary>
-	public override int EvaluateGrade (int time)
+	public override int EvaluateGrade (int score)
 	{
 		int grade =0;
 
 		switch (Index) {
 		case 1:	
-			grade = SceneMzbxs.EvaluateGrade (time);
+			grade = SceneMzbxs.EvaluateGrade (score);
 			break;
 		case 2:
-			grade = Scene1.EvaluateGrade (time);
+			grade = Scene1.EvaluateGrade (score);
 			break;
 		case 3:
-			grade = SceneXddg.EvaluateGrade (time);
+			grade = SceneXddg.EvaluateGrade (score);
 			break;
 		case 4:
-			grade = SceneBwbl.EvaluateGrade (time);
+			grade = SceneBwbl.EvaluateGrade (score);
 			break;
 		case 5:
-			grade = Scene5.EvaluateGrade (time);
+			grade = Scene5.EvaluateGrade (score);
 			break;
 		case 6:
-			grade = Scene6.EvaluateGrade (time);
+			grade = Scene6.EvaluateGrade (score);
 			break;
 		case 7:
-			grade = SceneHxdr.EvaluateGrade (time);
+			grade = SceneHxdr.EvaluateGrade (score);
 			break;
 		case 8:
-			grade = Scene3.EvaluateGrade (time);
+			grade = Scene3.EvaluateGrade (score);
 			break;
 		case 9:
-			grade = Scene4.EvaluateGrade (time);
+			grade = Scene4.EvaluateGrade (score);
 			break;
 		case 10:
-			grade = SceneGzhdj.EvaluateGrade (time);
+			grade = SceneGzhdj.EvaluateGrade (score);
 			break;
 		case 11:
-			grade = Scene2.EvaluateGrade (time);
+			grade = Scene2.EvaluateGrade (score);
 			break;
 		case 12:
-			grade = SceneLzxxdn.EvaluateGrade (time);
+			grade = SceneLzxxdn.EvaluateGrade (score);
 			break;
 				
 		}

@@ -37,26 +37,25 @@ public class SceneLzxxdn {
     /// <summary>
     /// 评价等级
     /// </summary>
-    /// <param name="time">获取的得分</param>
+    /// <param name="score">获取的得分</param>
     /// <returns>返回的等级</returns>
-    public static int EvaluateGrade(int time) {
-        int t = time;
-        if (t >= gScores[6]) {
+    public static int EvaluateGrade(int score) {
+        if (score >= gScores[6]) {
             return 6;
         }
-        else if (t >= gScores[5]) {
+        else if (score >= gScores[5]) {
             return 5;
         }
-        else if (t >= gScores[4]) {
+        else if (score >= gScores[4]) {
             return 4;
         }
-        else if (t >= gScores[3]) {
+        else if (score >= gScores[3]) {
             return 3;
         }
-        else if (t >= gScores[2]) {
+        else if (score >= gScores[2]) {
             return 2;
         }
-        else if (t >= gScores[1]) {
+        else if (score >= gScores[1]) {
             return 1;
         }
         else {

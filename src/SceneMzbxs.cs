@@ -28,9 +28,8 @@ public class SceneMzbxs
     }
 
 
-    public static int EvaluateGrade(int time)
+    public static int EvaluateGrade(int score)
     {
-        int score = time;
         if (score >= (gScores[6]))
         {
             return 6;
