@@ -53,9 +53,9 @@ public class GameController : MonoBehaviour {
 	private float timer;
 	private float useTime;
 	/// <summary>
-	/// Despite its name, true means the reaction timer is running and Update shows the elapsed ms.
+	/// True while the reaction timer runs; Update then shows the elapsed ms.
 	/// </summary>
-	private bool pause=true;
+	private bool isTiming=true;
 	private static bool cutHandFlag=true;
 	private AudioManager gAudioManager;
 	
@@ -130,12 +130,12 @@ public class GameController : MonoBehaviour {
       	gTotalScore = 0;
         // Counts down once per cleared item; reaching 0 ends the game.
         gTotalCutTime = gMaxProgress;
-		pause=true;
+		isTiming=true;
 	}
 	
   	void ReadyGo()
   	{   
-      pause=false;
+      isTiming=false;
   	  cutHandFlag=true;
 
       GameObject a = Instantiate(gReadyGo) as GameObject;
@@ -144,7 +144,7 @@ public class GameController : MonoBehaviour {
   	}
   	#endregion
 	public void OnReadyGoFinished(){
-		pause=true;
+		isTiming=true;
 		CreateCut();
 	}
 
@@ -153,7 +153,7 @@ public class GameController : MonoBehaviour {
   		isSuccess=false;
 		timer = Time.time;
         useTime = 0;
-        pause = true;
+        isTiming = true;
         if(cutHandFlag)
         {
 			if(PrefsUtils.IsPlayAudio()){
@@ -175,7 +175,7 @@ public class GameController : MonoBehaviour {
   	}
 	
 	void Update () {
-		if(pause){
+		if(isTiming){
 			useTime = Time.time - timer;
 			// Shows elapsed time as ms, e.g. 1.234 s shows as "1234".
 			gScene2Dispatcher.OnSetScore((useTime*1000).ToString("0000"));
@@ -197,7 +197,7 @@ public class GameController : MonoBehaviour {
             else {
                 // Stops the timer and takes the hand away before showing failure.
                 timer = Time.time;
-                pause = false;
+                isTiming = false;
                 if (Slider != null) {
                     Destroy(Slider.gameObject);
                 }
@@ -242,7 +242,7 @@ public class GameController : MonoBehaviour {
     	
     		isSuccess=true;
      		Slider.Value = 0;
-	    	pause = false;
+	    	isTiming = false;
       		gTotalScore += useTime;
       		gTotalCutTime-=1;
       		
