@@ -17,14 +17,14 @@ public class OnRemoveAddButton : MonoBehaviour
     void OnClick()
     {   
         Debug.Log("Name : " + mGameObject.name);
-        float hash = StoreLogic.ServiceFindCoin();
-        if ("Button1Month".Equals(this.gameObject.name) && hash>= 100.0F)
+        float coinNum = StoreLogic.ServiceFindCoin();
+        if ("Button1Month".Equals(this.gameObject.name) && coinNum>= 100.0F)
         {
            mType = 1;
            IsCoinEnough = true;
            ShowAlertDialog("是否确认支付？", mGameObject.name);
            
-        }else if("ButtonForever".Equals(this.gameObject.name) && hash>= 250.0F)
+        }else if("ButtonForever".Equals(this.gameObject.name) && coinNum>= 250.0F)
         {
             mType = 2;
             IsCoinEnough = true;
