@@ -29,7 +29,7 @@ public class ZkGameGrade : MonoBehaviour
 	
 	private float gPerValue;
 	private float gMaxGradeValue;
-	private float gCurCradeValue;
+	private float gCurGradeValue;
 	private SceneEntity gScene;
 	
 	
@@ -94,17 +94,17 @@ public class ZkGameGrade : MonoBehaviour
 	void ZkGameGradeShow(){
 		// Bands are 1/7 wide and checked from S down; the band where the fill stops plays its
 		// animation instead of a letter.
-		if (gCurCradeValue >= 6 * gPerValue) {
+		if (gCurGradeValue >= 6 * gPerValue) {
 			// Exact equality can hold because Update clamps the value to gMaxGradeValue.
-			if (gCurCradeValue == gMaxGradeValue) {	
+			if (gCurGradeValue == gMaxGradeValue) {	
 				gGradeShow.gameObject.SetActive (false);
 				gAninS.SetActive (true);	
 				gSyr.SetActive (true);
 			} else if (gGrade != 6) {
 				gGradeShow.SetSprite ("S");
 			}
-		} else if (gCurCradeValue >= 5 * gPerValue) {
-			if (gCurCradeValue == gMaxGradeValue) {	
+		} else if (gCurGradeValue >= 5 * gPerValue) {
+			if (gCurGradeValue == gMaxGradeValue) {	
 
 				gGradeShow.gameObject.SetActive (false);
 				gAninA.SetActive (true);
@@ -112,8 +112,8 @@ public class ZkGameGrade : MonoBehaviour
 			} else if (gGrade != 5) {
 				gGradeShow.SetSprite ("A");
 			}
-		} else if (gCurCradeValue >= 4 * gPerValue) {
-			if (gCurCradeValue == gMaxGradeValue) {	
+		} else if (gCurGradeValue >= 4 * gPerValue) {
+			if (gCurGradeValue == gMaxGradeValue) {	
 				
 				gGradeShow.gameObject.SetActive (false);
 				gAninB.SetActive (true);
@@ -121,8 +121,8 @@ public class ZkGameGrade : MonoBehaviour
 				gGradeShow.SetSprite ("B");
 			}
 			
-		} else if (gCurCradeValue >= 3 * gPerValue) {
-			if (gCurCradeValue == gMaxGradeValue) {				
+		} else if (gCurGradeValue >= 3 * gPerValue) {
+			if (gCurGradeValue == gMaxGradeValue) {				
 				
 				gGradeShow.gameObject.SetActive (false);
 				gAninC.SetActive (true);
@@ -130,8 +130,8 @@ public class ZkGameGrade : MonoBehaviour
 			} else if (gGrade != 3) {
 				gGradeShow.SetSprite ("C");
 			}
-		} else if (gCurCradeValue >= 2 * gPerValue) {
-			if (gCurCradeValue == gMaxGradeValue) {	
+		} else if (gCurGradeValue >= 2 * gPerValue) {
+			if (gCurGradeValue == gMaxGradeValue) {	
 
 				gGradeShow.gameObject.SetActive (false);
 				gAninD.SetActive (true);
@@ -140,8 +140,8 @@ public class ZkGameGrade : MonoBehaviour
 				gGradeShow.SetSprite ("D");
 			}
 			
-		} else if (gCurCradeValue >= 1.0f * gPerValue) {	
-			if (gCurCradeValue == gMaxGradeValue) {	
+		} else if (gCurGradeValue >= 1.0f * gPerValue) {	
+			if (gCurGradeValue == gMaxGradeValue) {	
 
 				gGradeShow.gameObject.SetActive (false);
 				gAninE.SetActive (true);
@@ -155,16 +155,16 @@ public class ZkGameGrade : MonoBehaviour
 	void Update (){	
 		// The step is per frame, not per second, so fill time depends on frame rate; 0.7133 takes
 		// 72 frames.
-		if (gCurCradeValue < gMaxGradeValue) {						
-			gCurCradeValue += 0.01f;	
-			if (gCurCradeValue > gMaxGradeValue) {
-				gCurCradeValue = gMaxGradeValue;
+		if (gCurGradeValue < gMaxGradeValue) {						
+			gCurGradeValue += 0.01f;	
+			if (gCurGradeValue > gMaxGradeValue) {
+				gCurGradeValue = gMaxGradeValue;
 			}
-			if(gCurCradeValue==1){
+			if(gCurGradeValue==1){
 				gSyr.SetActive(true);
 			}
-			gProgress.Value = gCurCradeValue;	
-			gScrollbar.Value = gCurCradeValue;	
+			gProgress.Value = gCurGradeValue;	
+			gScrollbar.Value = gCurGradeValue;	
 			ZkGameGradeShow ();
 		}
 		
