@@ -8,7 +8,7 @@ namespace ZkScript.Article3
 		{
 				public GameObject[] gPests;
 				public Transform[] gInsertPoint;
-				List<GameObject> gPetstsList = new List<GameObject> ();
+				List<GameObject> gPestsList = new List<GameObject> ();
 				/// <summary>
 				/// Kills are ignored until a round has been created.
 				/// </summary>
@@ -72,7 +72,7 @@ namespace ZkScript.Article3
 												lPests.transform.localScale = new Vector3 (-1, 1, 1);
 										}
 								}
-								gPetstsList.Add (lPests);
+								gPestsList.Add (lPests);
 
 						}
 
@@ -90,18 +90,18 @@ namespace ZkScript.Article3
 										// Kills take the oldest pest still alive, after the killed
 										// ones whose removal is pending, matching the removal order
 										// in ZkPestsDestroy.
-										GameObject lPests = gPetstsList [gPetstsList.Count - gPestsCount];
+										GameObject lPests = gPestsList [gPestsList.Count - gPestsCount];
 										tk2dSpriteAnimator anim = lPests.GetComponentInChildren<tk2dSpriteAnimator> ();
 										if (anim != null) {
-												string lclickname = anim.DefaultClip.name;
+												string lClipName = anim.DefaultClip.name;
 												// The death clip is found by replacing "move" with
 												// "dead" in the default clip name, so animation
 												// names must follow that pattern.
-												string deadclickname = lclickname.Replace ("move", "dead");
-												lPests.GetComponentInChildren<tk2dSpriteAnimator> ().Play (deadclickname);
+												string lDeadClipName = lClipName.Replace ("move", "dead");
+												lPests.GetComponentInChildren<tk2dSpriteAnimator> ().Play (lDeadClipName);
 										}
 
-										gPestsCount = --gPestsCount;
+										gPestsCount--;
 										if (gPestsCount == 0) {
 												gDc.Aticle3EndTimingHandler ();
 
@@ -131,9 +131,9 @@ namespace ZkScript.Article3
 
 				void ZkPestsDestroy ()
 				{
-						if (gPetstsList.Count > 0) {	
-								Destroy (gPetstsList [0]);
-								gPetstsList.RemoveAt (0);   
+						if (gPestsList.Count > 0) {	
+								Destroy (gPestsList [0]);
+								gPestsList.RemoveAt (0);   
 						}
 				}
 		}
