@@ -1,26 +1,26 @@
 using UnityEngine;
 
 public class TestC : MonoBehaviour {
-	GameObject[]wuti;
+	GameObject[]jokes;
 	void Start () {
 		// Needs at least four objects tagged joke, or the indexing below throws.
-		wuti=GameObject.FindGameObjectsWithTag("joke");
-		Debug.Log(wuti[0].name);
-		Debug.Log(wuti[1].name);
-		Debug.Log(wuti[2].name);
-		Debug.Log(wuti[3].name);
-		y(1);
+		jokes=GameObject.FindGameObjectsWithTag("joke");
+		Debug.Log(jokes[0].name);
+		Debug.Log(jokes[1].name);
+		Debug.Log(jokes[2].name);
+		Debug.Log(jokes[3].name);
+		ShowOnly(1);
 	}
 	/// <summary>
-	/// Leaves only the object at index xx active and hides the rest.
+	/// Leaves only the object at index active and hides the rest.
 	/// </summary>
-	void y(int xx)
+	void ShowOnly(int index)
 	{
-		for (int i=0;i<wuti.Length;i++)
+		for (int i=0;i<jokes.Length;i++)
 		{
-			wuti[i].SetActive(false);
+			jokes[i].SetActive(false);
 		}
-		wuti[xx].SetActive(true);
+		jokes[index].SetActive(true);
 
 	}
 	void Update () {
