@@ -72,12 +72,12 @@ public class MenuButtonDispatcher : MonoBehaviour
 	}	
 	private OnReturnClickedDelegate gOnReturnClickedListener;
 	
-	public delegate void OnImageShareClicledDelegate();
+	public delegate void OnImageShareClickedDelegate();
 	
-	public OnImageShareClicledDelegate OnImageShare {	
+	public OnImageShareClickedDelegate OnImageShare {	
 			get { return this.gOnImageShareListener; }
 			set { this.gOnImageShareListener = value; }
 	}
-	private OnImageShareClicledDelegate gOnImageShareListener;
+	private OnImageShareClickedDelegate gOnImageShareListener;
 
 }

@@ -61,18 +61,18 @@ public class MzbxsDispatcher : MonoBehaviour
 	public delegate void OnDoorOpenFinishedDelegate();
 	
 	public OnDoorOpenFinishedDelegate OnDoorOpenFinished {
-		get{ return this.gOnDoorOpenFinishedDListener; }
-		set{this.gOnDoorOpenFinishedDListener = value;}
+		get{ return this.gOnDoorOpenFinishedListener; }
+		set{this.gOnDoorOpenFinishedListener = value;}
 	}	
-	private OnDoorOpenFinishedDelegate gOnDoorOpenFinishedDListener;
+	private OnDoorOpenFinishedDelegate gOnDoorOpenFinishedListener;
 	
 	public delegate void OnDoorCloseFinishedDelegate();
 	
 	public OnDoorCloseFinishedDelegate OnDoorCloseFinished {
-		get{ return this.gOnDoorCloseFinishedDListener; }
-		set{this.gOnDoorCloseFinishedDListener = value;}
+		get{ return this.gOnDoorCloseFinishedListener; }
+		set{this.gOnDoorCloseFinishedListener = value;}
 	}	
-	private OnDoorCloseFinishedDelegate gOnDoorCloseFinishedDListener;
+	private OnDoorCloseFinishedDelegate gOnDoorCloseFinishedListener;
 	
 	public delegate void OnGameLoseDelegate();
 	
