@@ -51,7 +51,7 @@ public class GameGrade : MonoBehaviour
 	private float progressBarChaseVelocity=0f;
 	private float gradeChaseVelocity=0f;
 	
-	private float i;
+	private float progressBarTarget;
 	private Scene1 s1;
 	
 	
@@ -65,11 +65,11 @@ public class GameGrade : MonoBehaviour
 			gMusicBgClone =Instantiate(gMusicBg) as GameObject;
 		}
 		// One more than the evaluated grade, so the bar target is grade/7; evaluated 3 gives grade
-		// 4 and i of about 0.571.
+		// 4 and a target of about 0.571.
 		grade = gScene.EvaluateGrade(gScene.OwnScore)+1;
-		i=1f/7f*grade;
+		progressBarTarget=1f/7f*grade;
 		gUISlider.value = 0f;
-		StartCoroutine (MoveProgressBar (i));
+		StartCoroutine (MoveProgressBar (progressBarTarget));
 		StartCoroutine(MoveGrade(grade-1));
 	}
 
@@ -80,12 +80,12 @@ public class GameGrade : MonoBehaviour
 	bool IsAudioPlay=false;
 	
 	/// <summary>
-	/// First loop fills at a linear rate until it passes i; second loop eases toward i for as long
-	/// as the scene lives.
+	/// First loop fills at a linear rate until it passes the target; second loop eases toward the
+	/// target for as long as the scene lives.
 	/// </summary>
-	private IEnumerator MoveProgressBar (float i)
+	private IEnumerator MoveProgressBar (float progressBarTarget)
 	{
-		while (gUISlider.value <= i) {
+		while (gUISlider.value <= progressBarTarget) {
 			gUISlider.value = timeSincePageStart / TIME_TO_COMPLETE_PROGRESS_BAR;
 			yield return null;
 			// timeSincePageStart is also advanced by MoveGrade's first loop, so the fill runs
@@ -100,9 +100,9 @@ public class GameGrade : MonoBehaviour
 		}
 		while (true) {
 			float smoothTime = 0.5f;
-			gUISlider.value = Mathf.SmoothDamp (gUISlider.value, i, ref progressBarChaseVelocity, smoothTime, Mathf.Infinity, Time.deltaTime);
+			gUISlider.value = Mathf.SmoothDamp (gUISlider.value, progressBarTarget, ref progressBarChaseVelocity, smoothTime, Mathf.Infinity, Time.deltaTime);
 			// An evaluated grade of 0, where grade is 1, never shows the badge in this phase.
-			if (gUISlider.value >= i && isNewRecode && grade != 1){
+			if (gUISlider.value >= progressBarTarget && isNewRecode && grade != 1){
 				gNewRecode.SetActive(true);
 				isNewRecode = false;
 			}
@@ -115,9 +115,9 @@ public class GameGrade : MonoBehaviour
 	{
 		float mGrade = 1f;
 		while (mGrade < grade) {
-			// With evaluated 3, i is about 0.571 and the divisor about 0.381, so mGrade reaches 3
-			// when the shared clock is near 0.762.
-			mGrade= 1+timeSincePageStart / (i*2/grade);
+			// With evaluated 3, the bar target is about 0.571 and the divisor about 0.381, so mGrade
+			// reaches 3 when the shared clock is near 0.762.
+			mGrade= 1+timeSincePageStart / (progressBarTarget*2/grade);
 			SetGrade((int)mGrade);
 			gSprite[(int)mGrade-1].GetComponent<UISprite>().spriteName = "sprite_evaluate_bright";
 			yield return null;
@@ -217,12 +217,12 @@ public class GameGrade : MonoBehaviour
 	/// </summary>
 	public void ShowCoin(){
 		if (coinNum == 2) {
-			GameObject TempObjects = Instantiate(Resources.Load("Prefab/Dialog/Coin2")) as GameObject;
-			Destroy(TempObjects, 1f);
+			GameObject coinPopup = Instantiate(Resources.Load("Prefab/Dialog/Coin2")) as GameObject;
+			Destroy(coinPopup, 1f);
 			coinNum = 0;
 		} else if (coinNum == 5) {
-			GameObject TempObjects = Instantiate(Resources.Load("Prefab/Dialog/Coin5")) as GameObject;
-			Destroy(TempObjects, 1f);
+			GameObject coinPopup = Instantiate(Resources.Load("Prefab/Dialog/Coin5")) as GameObject;
+			Destroy(coinPopup, 1f);
 			coinNum = 0;
 		}
 
