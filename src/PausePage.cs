@@ -124,8 +124,7 @@ public class PausePage : MonoBehaviour
 			}else{
 				gCoinUnenoughDialog = Resources.Load("Prefab/Dialog/UnEnoughCoinDialog")as GameObject;
 				Debug.Log("playAgain FAILED");
-				var n = Instantiate(gCoinUnenoughDialog) as GameObject;
-				gCoinUnenoughDialogClone = n;
+				gCoinUnenoughDialogClone = Instantiate(gCoinUnenoughDialog) as GameObject;
 				// Called at once: time is frozen and the page is destroyed below, so a queued call
 				// would never run.
 				PauseButtonEnable ();

@@ -83,7 +83,6 @@ public class StoreLogic : MonoBehaviour
     public static void PlayScene(int sceneIndex, int sceneScore, int sceneGrade)
     {
         Debug.Log("sceneIndex:" + sceneIndex + " sceneScore:" + sceneScore + " sceneGrade:" + sceneGrade);
-        String[] levelimage = { "F", "E", "D", "C", "B", "A", "S" };
         for (int i = 0; i < SceneGlobal.GetAllScenes().Count; i++)
         {
             SceneEntity entity = (SceneEntity)SceneGlobal.GetAllScenes()[i];
