@@ -197,11 +197,11 @@ public class DbData : MonoBehaviour
 		/// The value is placed into the update as given, so the caller must pass it already quoted,
 		/// as SaveToDB does.
 		/// </summary>
-		public static void SetDbHighGrade (int sceneIndex, string type)
+		public static void SetDbHighGrade (int sceneIndex, string grade)
 		{
 				string conn = "URI=file:" + appDBPath;
 				DbAccess db = new DbAccess (conn);
-				db.UpdateInto ("Scene", new string[]{"HighGrade"}, new string[]{"" + type + ""}, "sceneIndex", "" + sceneIndex);
+				db.UpdateInto ("Scene", new string[]{"HighGrade"}, new string[]{"" + grade + ""}, "sceneIndex", "" + sceneIndex);
 				db.CloseSqlConnection ();
 		}
 

@@ -120,7 +120,7 @@ public class MainMenu : MonoBehaviour
 		StartCoroutine (LoadState());
 	}
 
-	System.Collections.IEnumerator LoadState()
+	IEnumerator LoadState()
 	{
 		async = Application.LoadLevelAsync ("StateChoose");
 		// Needs an object named "loadPage" with a UISprite in the scene, or this throws.

@@ -36,19 +36,19 @@ public class SceneGlobal
     /// <returns></returns>
     public static SceneEntity GetSceneByIndex(int index)
     {
-        SceneEntity _sceneEntity = null;
-        ArrayList _sceneList = GetAllScenes();
-        if (_sceneList != null)
+        SceneEntity sceneEntity = null;
+        ArrayList scenes = GetAllScenes();
+        if (scenes != null)
         {
-            _sceneEntity = (SceneEntity)_sceneList[index];
+            sceneEntity = (SceneEntity)scenes[index];
         }
-        _sceneEntity.Name = DbData.GetDbSceneName(index + 1);
-        _sceneEntity.GoalScore = DbData.GetDbGoalScore(index + 1);
-        _sceneEntity.Type = DbData.GetDbType(index + 1);
-        _sceneEntity.HighGrade = DbData.GetDbHighGrade(index + 1);
-        _sceneEntity.OwnScore = DbData.GetDbOwnScore(index + 1);
-        _sceneEntity.HighScore = DbData.GetDbHighScore(index + 1);
-        return _sceneEntity;
+        sceneEntity.Name = DbData.GetDbSceneName(index + 1);
+        sceneEntity.GoalScore = DbData.GetDbGoalScore(index + 1);
+        sceneEntity.Type = DbData.GetDbType(index + 1);
+        sceneEntity.HighGrade = DbData.GetDbHighGrade(index + 1);
+        sceneEntity.OwnScore = DbData.GetDbOwnScore(index + 1);
+        sceneEntity.HighScore = DbData.GetDbHighScore(index + 1);
+        return sceneEntity;
     }
 
     //进入游戏之前的自动加载

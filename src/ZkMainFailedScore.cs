@@ -53,8 +53,8 @@ public class ZkMainFailedScore : MonoBehaviour
             String strs = StoreLogic.Replay();
             if ("购买成功".Equals(strs))
             {
-                GameObject _gCoinDecideClone1 = Instantiate(gCoinDecide1) as GameObject;
-                Destroy(_gCoinDecideClone1, 1.0f);
+                GameObject coinClone = Instantiate(gCoinDecide1) as GameObject;
+                Destroy(coinClone, 1.0f);
                 Invoke("RestartGame", 1.0f);
             }
             else
