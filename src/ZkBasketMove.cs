@@ -34,7 +34,7 @@ public class ZkBasketMove : MonoBehaviour {
 		if (ZkTimerControl.timeStart) {
 			BasketMove();
 		}
-		mTime=ZkTimerControl.timeText1;
+		mTime=ZkTimerControl.timeLeft;
 		// Checked every frame with no upper bound, so the speed only resets when another class
 		// writes translate back to 2.
 		if(mTime<15f){

@@ -49,7 +49,7 @@ public class ZkLv1GameControl : MonoBehaviour {
 		// These statics outlive scene loads, so each restart must set the timer back to 25 s, the
 		// score to 0 and the basket speed to 2.
 		ZkTimerControl.timeStart=false;
-		ZkTimerControl.timeText1=25f;
+		ZkTimerControl.timeLeft=25f;
 		ZkScoreControl.ballScore=0;
 		ZkBasketMove.translate=2f; 
 		gScene = SceneGlobal.CurScene;
@@ -119,7 +119,7 @@ public class ZkLv1GameControl : MonoBehaviour {
 			DbData.SaveToDB(gScene.Index, gScene.HighScore, gScene.OwnScore, gScene.EvaluateGrade(gScene.HighScore));
 		}
 		updateScoreText=true;
-		ZkTimerControl.timeText1=25f;
+		ZkTimerControl.timeLeft=25f;
 		ZkBasketMove.translate=2f; 
     	ZkTimerControl.timeStart=false;
 		UpdateScoreText();

@@ -10,14 +10,14 @@ public class ZkTimerControl : MonoBehaviour {
 	
 	public bool isTimerOver;
 	public static bool timeStart;
-	public static float timeText1=25;
-	private float time1;
+	public static float timeLeft=25;
+	private float lastTickTime;
 	
 	ZkLv1GameControl gZkgc;
 	
 	// Use this for initialization
 	void Start () {
-		time1=Time.time;
+		lastTickTime=Time.time;
 		
 		gZkgc=ZkLv1GameControl.Instance();
 
@@ -29,12 +29,12 @@ public class ZkTimerControl : MonoBehaviour {
 		// screen.
 		if(!isTimerOver)
 		{
-			Time1Sub();
-			timeText.GetComponent<TextMesh>().text=timeText1.ToString("0.0");
+			CountDown();
+			timeText.GetComponent<TextMesh>().text=timeLeft.ToString("0.0");
 		}
 		
 		// The game-over run starts once, on the frame the countdown reaches zero.
-		if(timeText1<=0 && !isTimerOver)
+		if(timeLeft<=0 && !isTimerOver)
 		{
 			isTimerOver=true;
 			StartCoroutine(TimeOver());
@@ -57,12 +57,12 @@ public class ZkTimerControl : MonoBehaviour {
 		}
 	}
 	
-	void Time1Sub(){
+	void CountDown(){
 		// Takes 0.1 s off at most once per frame, so a slow frame rate makes the countdown run
 		// slower than real time.
-		if (timeStart&&time1+0.1f<=Time.time) {
-			timeText1-=0.1f;
-			time1=Time.time;
+		if (timeStart&&lastTickTime+0.1f<=Time.time) {
+			timeLeft-=0.1f;
+			lastTickTime=Time.time;
 		}
 	}
 }
