@@ -68,7 +68,7 @@ public class PlayLogic : MonoBehaviour {
 		gSnap.GetComponent<UISprite> ().spriteName = gSnapNames [gEntity.Index];
 		gTips.GetComponent<UISprite> ().spriteName = gTipsNames [gEntity.Index - 1];
 		
-		gUISlider.GetComponent<UISlider> ().enabled = true;
+		gUISlider.enabled = true;
 		
 		// A high score of 0 means the stage is unplayed, so the grade is 0 and the bar is empty.
 		if (gEntity.HighScore == 0) {

@@ -29,9 +29,9 @@ public class Scene1BallButtonControl : MonoBehaviour {
     void EnableButton() {
         if (buttonable) {
             scoreText.GetComponent<TweenPosition>().enabled = true;
-            button1.GetComponent<UIButton>().enabled = false;
-            button2.GetComponent<UIButton>().enabled = false;
-            button3.GetComponent<UIButton>().enabled = false;
+            button1.enabled = false;
+            button2.enabled = false;
+            button3.enabled = false;
 
         }
     }

@@ -67,7 +67,7 @@ public class ZkLv1GameControl : MonoBehaviour {
 	}
 	
 	void ReadyGoFinish(){
-		ZkTimerControl.timeStart=true;;
+		ZkTimerControl.timeStart=true;
 	}
 	
 	void ReadyGo()
