@@ -8,7 +8,7 @@ public class ZkBallFlickRight : MonoBehaviour {
     /// Read once in Start: 1 spawns a ball bouncing right, 3 spawns one bouncing left, and any
     /// other value spawns nothing.
     /// </summary>
-    public static int isRight;
+    public static int missSide;
 
     public GameObject Ball2Prefab;
 
@@ -19,10 +19,10 @@ public class ZkBallFlickRight : MonoBehaviour {
     void Start() {
         gAudioManager = AudioManager.Instance;
 
-        if (isRight == 3) {
+        if (missSide == 3) {
             CreateBallLeft();
         }
-        if (isRight == 1) {
+        if (missSide == 1) {
             CreateBallRight();
         }
     }

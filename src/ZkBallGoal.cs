@@ -13,12 +13,12 @@ public class ZkBallGoal : MonoBehaviour {
         gZkJokeControl = ZkJokeControl.Instance();
         gZkSc = ZkScoreControl.Instance();
     }
-    void OnExplode(int isRight) {
+    void OnExplode(int missSide) {
         Quaternion newRotation = Quaternion.Euler(0, 0, Random.Range(0f, 360f));
         Instantiate(explosion, transform.position + new Vector3(0, 0.4f, -0.5f), newRotation);
         // Because this is static, any script reading it in a later Start sees the side of the most
         // recent miss.
-        ZkBallFlickRight.isRight = isRight;
+        ZkBallFlickRight.missSide = missSide;
     }
 
     void Update() {
