@@ -57,7 +57,6 @@ public class PlayLogic : MonoBehaviour {
 	private SceneEntity gEntity;
 	
 	private int Index = 1;
-	private float sliderValue;
 	private int grade;
 	
 	// Use this for initialization
@@ -78,8 +77,7 @@ public class PlayLogic : MonoBehaviour {
 		}
 		Debug.Log ("gEntity.HighScore:" + gEntity.HighScore + "  grade:" + grade);
 		// Each of the six grades fills a sixth. For example, grade 3 gives 0.5.
-		sliderValue = 0.16666667f * grade;
-		gUISlider.value = sliderValue;
+		gUISlider.value = 0.16666667f * grade;
 		ShowScore (gEntity.Index - 1);
 		
 		//记录当前页数
